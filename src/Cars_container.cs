@@ -1,0 +1,40 @@
+using UnityEngine;
+using System;
+using System.Collections.Generic;
+using Object = UnityEngine.Object;
+
+public class Cars_container : MonoBehaviour {
+	//editor
+	public Transform Player;
+	//_______
+	private Transform current_spawner;
+	public List<GameObject> spawners = new List<GameObject>();
+	public List<GameObject> cars = new List<GameObject>();
+
+	void Start () {
+		disable_all();
+	}
+	public void spawn_car(int num){
+		int _num = num-1;
+		float dist = 0;
+		foreach(GameObject chekcer in spawners){
+			float del_dist = Vector3.Distance(Player.position,chekcer.transform.position);
+			if(del_dist < dist || dist == 0){
+				dist = del_dist;
+				current_spawner = chekcer.transform;
+			}
+		}
+		disable_all();
+		cars[_num].SetActive(true);
+		cars[_num].transform.position = current_spawner.transform.position;
+	}
+	public void disable_all(){
+		for(int i = 0; i < cars.Count;i++){
+			cars[i].SetActive(false);
+		}
+	}
+	// Update is called once per frame
+	void Update () {
+		
+	}
+}
