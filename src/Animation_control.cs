@@ -1,0 +1,7 @@
+using UnityEngine;
+
+//holds the player's animator
+
+public class Animation_control : MonoBehaviour {
+	public Animator ANI;
+}
