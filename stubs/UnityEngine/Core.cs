@@ -21,7 +21,7 @@ namespace UnityEngine {
 			copy.transform.localScale = src.transform.localScale;
 			foreach (Component c in src.components) {
 				if (c is Transform) continue;
-				Component n = copy.AddComponent(c.GetType(), false);
+				Component n = copy.AddComponent(c.GetType());
 				foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance))
 					if (f.DeclaringType != typeof(Component) && f.DeclaringType != typeof(Object) && f.Name != "started") f.SetValue(n, f.GetValue(c));
 			}
@@ -60,8 +60,8 @@ namespace UnityEngine {
 			return false;
 		}
 
-		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T), true); }
-		internal Component AddComponent(Type type, bool awake) {
+		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
+		public Component AddComponent(Type type) {
 			Component c = (Component)Activator.CreateInstance(type);
 			c.gameObject = this;
 			c.name = name;
@@ -73,7 +73,7 @@ namespace UnityEngine {
 		public T[] GetComponents<T>() where T : class { return components.OfType<T>().ToArray(); }
 
 		// Unity's SendMessage: calls the named method, of any visibility, on every component of the object.
-		public void SendMessage(string method, object value = null) {
+		public void SendMessage(string method, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) {
 			bool received = false;
 			foreach (Component c in components.ToList()) {
 				MethodInfo m = c.GetType().GetMethod(method, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
@@ -83,12 +83,14 @@ namespace UnityEngine {
 				m.Invoke(c, args);
 				received = true;
 			}
-			if (!received) Debug.Log("SendMessage " + method + " has no receiver on " + name);
+			if (!received && options == SendMessageOptions.RequireReceiver) Debug.Log("SendMessage " + method + " has no receiver on " + name);
 		}
 
 		public static GameObject Find(string name) { return Engine.objects.FirstOrDefault(g => g.name == name && g.activeInHierarchy); }
 		public static GameObject[] FindGameObjectsWithTag(string tag) { return Engine.objects.Where(g => g.tag == tag && g.activeInHierarchy).ToArray(); }
 	}
+
+	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
 
 	public class Component : Object {
 		public GameObject gameObject;
