@@ -59,6 +59,8 @@ public static class Scenes {
 		bs.More_Games_Link = "https://example.com/more-games";
 		bs.Admob_inter_Code = "inter-unit";
 		bs.Admob_banner_Code = "banner-unit";
+		bs.pack1_coins = 1000; bs.pack2_coins = 2500; bs.pack3_coins = 6000; bs.pack4_coins = 15000; bs.pack5_coins = 40000;
+		bs.special_pack1_coins = 5000; bs.special_pack2_coins = 20000;
 		Blanks(Make("pre_close").AddComponent<pre_close>());
 		Loading("menu", false);
 	}
@@ -212,10 +214,10 @@ public static class Scenes {
 		Point("Drive_point", ms.driving_missions[1], 30, 0, Make("Arrow_2", ms.driving_missions[1]).AddComponent<Arrow_script>(), false);
 
 		// Beacons
-		Beacon("Beacon_shooting", ms.mission_becons, 0, 8, "Mission", beh, mc).mode = "shooting";
-		Becon_setup drive = Beacon("Beacon_driving", ms.mission_becons, 8, 8, "Mission", beh, mc);
+		Beacon("Beacon_shooting", ms.mission_becons, 20, -10, "Mission", beh, mc).mode = "shooting";
+		Becon_setup drive = Beacon("Beacon_driving", ms.mission_becons, 28, -10, "Mission", beh, mc);
 		drive.mode = "driving"; drive.seconds_left = 30; drive.reward = 300;
-		Becon_setup drive2 = Beacon("Beacon_driving_2", ms.mission_becons, 16, 8, "Mission", beh, mc);
+		Becon_setup drive2 = Beacon("Beacon_driving_2", ms.mission_becons, 36, -10, "Mission", beh, mc);
 		drive2.mode = "driving"; drive2.seconds_left = 20; drive2.mission_index = 1;
 		Beacon("Beacon_Headquarters", ms.becons, -20, 0, "Headquarters", beh, mc);
 		Beacon("Beacon_Garage", ms.becons, -20, 10, "Garage", beh, mc);
@@ -252,15 +254,19 @@ public static class Scenes {
 		Make("Street_sign", null, 0, 0, 20).AddComponent<despawnonhidden>();
 		Button_animation pulse = Make("Pulse_button", gui).AddComponent<Button_animation>();
 		pulse.min_size = 0.9f; pulse.max_size = 1.1f;
-		Make("Mission_star", null, 0, 2, 8).AddComponent<rotate_stuff>();
+		Make("Mission_star", null, 20, 2, -10).AddComponent<rotate_stuff>();
 		Make("Input_reset").AddComponent<input_reset>();
 		TSAntiRollBar bar = Make("Anti_roll_bar", own.gameObject).AddComponent<TSAntiRollBar>();
 		bar.wheel1 = Make("wheel_left", own.gameObject).AddComponent<TSSimpleCar_Wheel>();
 		bar.wheel2 = Make("wheel_right", own.gameObject).AddComponent<TSSimpleCar_Wheel>();
 		GameObject target = Make("Target", null, 0, 0, 30);
 		target.AddComponent<CapsuleCollider>();
-		Target_script ts = Blanks(target.AddComponent<Target_script>());
+		Target_script ts = Blanks(target.AddComponent<Target_script>(), "money");
 		ts.health = 50; ts.object_type = "car";
+		ts.money = Make("Money_drop", null, 0, -100, 0);
+		ts.money.AddComponent<CapsuleCollider>().isTrigger = true;
+		ts.money.AddComponent<loot_script>().type = "money";
+		foreach (GameObject prefab in new[] { ts.explosion, ts.money, ts.effect }) prefab.SetActive(false);
 	}
 
 	static Car_switcher Car(string name, float x, float z, string tag, bool fromAI) {

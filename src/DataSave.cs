@@ -116,6 +116,7 @@ public class DataSave : MonoBehaviour {
 		PlayerPrefs.SetInt("p4",0);
 		PlayerPrefs.SetInt("p5",0);
 		PlayerPrefs.SetInt("p6",0);
+		load_game();
 	}
 	
 	

@@ -88,6 +88,7 @@ public class Mission_selector : MonoBehaviour {
 	public void abort_mission(){
 		GoogleAnalytics.Instance.LogEvent ("Mission : "+mission_t + " " +(mission_index+1), " ABORTED ", string.Empty, 0);
 		inMission = false;
+		timed = false;
 		AS.Stop();
 		GameObject.Find("SF").GetComponent<sound_effect>().Play_sound("abort_mission");
 		mission_becons.SetActive(true);

@@ -26,17 +26,24 @@ public class Target_script : MonoBehaviour {
 	}
 	public void Kill(){
 		if(object_type == "car"){
+			Instantiate(explosion,transform.position,transform.rotation);
 		}
 		if(object_type == "pedesrian"){
+			Instantiate(money,transform.position,transform.rotation);
 		}
 		if(object_type == "police"){
+			Instantiate(money,transform.position,transform.rotation);
 		}
 		if (object_type == "thug") {
+			Instantiate(money,transform.position,transform.rotation);
         }
 		if (object_type == "destructable") {
+			Instantiate(effect,transform.position,transform.rotation);
 		}
 		if (object_type == "explosive") {
+			Instantiate(explosion,transform.position,transform.rotation);
 		}
+		gameObject.SetActive(false);
 	}
 	// Update is called once per frame
 	void Update () {

@@ -36,7 +36,8 @@ public class Thug_script : MonoBehaviour {
 			GetComponent<CapsuleCollider>().enabled = false;
 			GameObject.Find("SF").GetComponent<sound_effect>().Play_sound("confirm_kill");
 			GameObject.Find("SF").GetComponent<sound_effect>().Play_sound("add_money");
-			PlayerPrefs.SetInt("money",PlayerPrefs.GetInt("money") + 10);
+			GM.DS.money += 10;
+			GM.DS.save_game();
 			ANI.SetBool("dead", true);
 			dead = true;
 			GameObject.Find("Missions_selector").GetComponent<Mission_selector>().get_progress("thug");

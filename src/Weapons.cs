@@ -84,8 +84,7 @@ public class Weapons : MonoBehaviour {
 		int pos = weapon_selected - 1;
 		int temp = 0;
 
-		// Searches down to slot 1, falling back to 0; only the sprite changes until select_weapon
-		// runs.
+		// Searches down to slot 1, falling back to 0.
 		for (int i = pos; i > 0; i--) {
 			if(temp == 0){
 				if(weapons_owned[i] == 1){
@@ -95,6 +94,7 @@ public class Weapons : MonoBehaviour {
 		}
 		weapon_selected = temp;
 		assign_sprite(weapon_selected);
+		select_weapon ();
 	}
 	public void assign_sprite(int num){
 		// Sprites are indexed by weapon_selected, so weapons_sprites runs one ahead of weapons.

@@ -9,7 +9,7 @@ public class despawnonhidden : MonoBehaviour {
 	
     void OnBecomeInvisible()
     {
-        gameObject.SetActive(true);
+        gameObject.SetActive(false);
     }
 
 	// Update is called once per frame

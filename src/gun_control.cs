@@ -120,6 +120,7 @@ public class gun_control : MonoBehaviour {
                 if (hit.transform.gameObject.GetComponent<Health_script>())
                 {
                     hit.transform.gameObject.GetComponent<Health_script>().take_damage(current_DMG);
+                    hit_someone = true;
                 }
 
             }
@@ -148,6 +149,13 @@ public class gun_control : MonoBehaviour {
         }
     }
     
+    //fire button, pressed and released
+    public void fire_button(bool pressed)
+    {
+        currently_shooting = pressed;
+        GetComponent<Animator>().SetBool("Shooting", pressed);
+    }
+
     public void melee_attack()
     {
         bool hit_someone = false;
@@ -165,6 +173,7 @@ public class gun_control : MonoBehaviour {
                 if (dist < 4)
                 {
                     objects.GetComponent<Health_script>().take_damage(current_DMG);
+                    hit_someone = true;
                 }
             }
             
@@ -178,6 +187,7 @@ public class gun_control : MonoBehaviour {
                 if (dist < 4)
                 {
                     objects2.GetComponent<Health_script>().take_damage(current_DMG);
+                    hit_someone = true;
                 }
 
             }

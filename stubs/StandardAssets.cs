@@ -24,8 +24,8 @@ namespace UnityStandardAssets.CrossPlatformInput {
 }
 
 namespace UnityStandardAssets.Utility {
-	// Keeps the camera behind its target and above it; a new target takes the distance and height that
-	// Cam_pivot_script saved for it.
+	// Keeps the camera behind its target and above it, looking the way the target looks; a new target takes the
+	// distance and height that Cam_pivot_script saved for it.
 	public class SmoothFollow : MonoBehaviour {
 		public Transform target;
 		public float distance = 10;
@@ -40,7 +40,7 @@ namespace UnityStandardAssets.Utility {
 				height = PlayerPrefs.GetFloat("height");
 			}
 			transform.position = target.position - target.forward * distance + Vector3.up * height;
-			transform.LookAt(target);
+			transform.rotation = target.rotation;
 		}
 	}
 }

@@ -47,6 +47,35 @@ public class StartTests {
 		Assert.True(mm.cont_btn.activeSelf && !mm.cont_btn2.activeSelf);
 	}
 
+	[Fact] // Job 3
+	public void New_game_resets_the_save_to_the_starter_kit() {
+		Host.Start();
+		foreach (string key in new[] { "w3", "w5", "car2", "p1" }) PlayerPrefs.SetInt(key, 1);
+		PlayerPrefs.SetInt("money", 5000);
+		Host.Wait(7.5f);
+		Obj("MainMenu").SendMessage("new_game");
+		Assert.Equal(new[] { 1, 1, 1 }, new[] { Int("FST"), Int("Ad shown"), Int("limit_preclose") });
+		Assert.True(Said("interstitial inter-unit shown"));
+		Assert.Equal(new[] { 200, 1, 1, 0, 0, 0, 0 }, new[] { DS.money, DS.we1, DS.w2, DS.w3, DS.w5, DS.car2, DS.p1 });
+		Assert.Equal(new[] { 200, 1, 1, 0, 0, 0 }, new[] { Int("money"), Int("w1"), Int("w2"), Int("w5"), Int("car2"), Int("p1") });
+		Host.Wait(7.5f);
+		Assert.Equal(Scenes.Gameplay, Scene);
+	}
+
+	[Fact] // Job 5: the billing stand-in answers unpaid; only a test answers paid.
+	public void Shop_packs_grant_their_coins_only_when_paid() {
+		Menu();
+		Run("MainMenu offer2", "MainMenu special_offer1");
+		Assert.Equal(0, DS.money);
+		Assert.True(Said("billing: pack2 unpaid"));
+		Billing.answer = product => true;
+		Run("MainMenu offer2");
+		Assert.Equal(2500, DS.money);
+		Assert.Equal(2500, Int("money"));
+		Run("MainMenu new_game", "wait 8", "Shop buy_special2");
+		Assert.Equal(20200, Int("money"));
+	}
+
 	[Fact] // Job 4
 	public void Continue_needs_a_started_game_and_keeps_the_save() {
 		Host.Start();

@@ -79,7 +79,7 @@ namespace UnityEngine {
 				MethodInfo m = c.GetType().GetMethod(method, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
 				if (m == null) continue;
 				ParameterInfo[] ps = m.GetParameters();
-				object[] args = ps.Length == 0 ? new object[0] : new object[] { value == null ? (ps[0].ParameterType.IsValueType ? Activator.CreateInstance(ps[0].ParameterType) : null) : Convert.ChangeType(value, ps[0].ParameterType) };
+				object[] args = ps.Length == 0 ? new object[0] : new object[] { value == null ? (ps[0].ParameterType.IsValueType ? Activator.CreateInstance(ps[0].ParameterType) : null) : ps[0].ParameterType.IsInstanceOfType(value) ? value : Convert.ChangeType(value, ps[0].ParameterType) };
 				m.Invoke(c, args);
 				received = true;
 			}
@@ -153,6 +153,7 @@ namespace UnityEngine {
 			PlayerPrefs.prefs.Clear();
 			Random.InitState(0);
 			UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.axes.Clear();
+			Billing.answer = Billing.Unpaid;
 		}
 		public static void Print(string line) { output.Add(line); Console.WriteLine(line); }
 		public static void Press(KeyCode key) { keys.Add(key); }
