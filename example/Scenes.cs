@@ -291,6 +291,7 @@ public static class Scenes {
 		});
 		siren_control siren = Blanks(car.AddComponent<siren_control>());
 		siren.CUC = cs.CUC; siren.speed = 0.5f;
+		siren.AS.clip = new AudioClip { name = "siren" };
 		car.AddComponent<car_killer>();
 		return cs;
 	}

@@ -90,4 +90,43 @@ public class StartTests {
 		Assert.Equal(900, DS.money);
 		Assert.Equal(1, DS.w5);
 	}
+
+	[Fact] // Job 6
+	public void Links_open_the_more_games_and_store_pages() {
+		Menu();
+		Run("MainMenu more_btn", "pre_close rate_btn", "MainMenu self_adv2");
+		Assert.True(Said("open url: https://example.com/more-games") && Said("open url: https://play.google.com/store/apps/details") && Said("Self Adv2"));
+		Run("MainMenu new_game", "wait 8", "GUI more_games");
+		Assert.Equal(2, Engine.output.FindAll(l => l.Contains("more-games")).Count);
+	}
+
+	[Fact] // Job 7: the key opens the prompt and pauses; closing resumes only when Screen is 1.
+	public void Exit_prompt_pauses_and_resumes_by_the_Screen_rule() {
+		Game();
+		GameObject screen = Get<pre_close>("pre_close").pre_screen;
+		GameObject cam = Get<Gameplay_menu_control>("GUI").camera_ob;
+		Run("key Escape");
+		Assert.True(screen.activeSelf && !cam.activeSelf);
+		Assert.Equal(0, Time.timeScale);
+		Run("key Menu");
+		Assert.True(!screen.activeSelf && cam.activeSelf);
+		Assert.Equal(1, Time.timeScale);
+		Run("GUI change_menu pause", "key Home", "pre_close no_btn");
+		Assert.False(screen.activeSelf);
+		Assert.Equal(0, Time.timeScale);
+		PlayerPrefs.SetInt("limit_preclose", 1);
+		Run("key Escape");
+		Assert.False(screen.activeSelf);
+		Run("pre_close yes_btn");
+		Assert.True(Engine.quit);
+	}
+
+	[Fact] // Job 8
+	public void Ads_show_and_reload() {
+		Host.Start();
+		Engine.output.Clear();
+		Run("Branding call_admob_inter", "Branding call_admob_banner", "Branding destroy_banner");
+		Assert.Equal(new[] { "ad: interstitial inter-unit shown", "ad: interstitial inter-unit loaded", "ad: banner banner-unit shown", "ad: banner banner-unit hidden" },
+			Engine.output.FindAll(l => l.StartsWith("ad:")));
+	}
 }
