@@ -35,8 +35,12 @@ public static class Host {
 			case "wait": Wait(Number(w[1])); return;
 			case "key": Engine.Press((KeyCode)Enum.Parse(typeof(KeyCode), w[1])); break;
 			case "axis": CrossPlatformInputManager.SetAxis(w[1], Number(w[2])); break;
-			case "enter": Touch(w[1], w[2], "OnTriggerEnter"); Touch(w[1], w[2], "OnTriggerStay"); break;
-			case "exit": Touch(w[1], w[2], "OnTriggerExit"); break;
+			case "enter":
+				GameObject a = Find(w[1]), b = Find(w[2]);
+				Touch(a, b, "OnTriggerEnter");
+				if (a && b) Touch(a, b, "OnTriggerStay");
+				break;
+			case "exit": Touch(Find(w[1]), Find(w[2]), "OnTriggerExit"); break;
 			case "hit": Hit(Find(w[1]), Find(w[2]), Number(w[3])); break;
 			case "move": Find(w[1]).transform.position = new Vector3(Number(w[2]), Number(w[3]), Number(w[4])); break;
 			case "face": Find(w[1]).transform.LookAt(Find(w[2]).transform); break;
@@ -64,8 +68,7 @@ public static class Host {
 	}
 
 	// Each side of a trigger hears of the other's collider, as in Unity.
-	static void Touch(string a, string b, string message) {
-		GameObject ga = Find(a), gb = Find(b);
+	static void Touch(GameObject ga, GameObject gb, string message) {
 		ga.SendMessage(message, gb.GetComponent<Collider>(), SendMessageOptions.DontRequireReceiver);
 		gb.SendMessage(message, ga.GetComponent<Collider>(), SendMessageOptions.DontRequireReceiver);
 	}
