@@ -35,4 +35,94 @@ public class CombatTests {
 		Assert.Equal(gc.shooting_s, gc.Pointer.sprite);
 		Assert.Equal(50, Get<Health_script>("Ped_1").health);
 	}
+
+	[Fact] // Job 17: weapons 4..8 use ammunition; the reload button shows when low, an empty gun clicks, reload refills after 3 s.
+	public void Guns_use_ammunition_and_reload() {
+		Game();
+		gun_control gc = Get<gun_control>("Player");
+		DS.w4 = 1;
+		Run("Player next_weapon", "Player next_weapon", "Player next_weapon");
+		Assert.Equal(4, gc.current_weapon);
+		gc.bullets_count[0] = -20;
+		Run("Player fire_button true", "wait 1", "Player fire_button false");
+		Assert.Equal(0, gc.bullets_count[0]);
+		Assert.True(gc.reload_btn.activeSelf && Said("sound: empty_s"));
+		Run("Player reload_gun");
+		Assert.True(!gc.reload_btn.activeSelf && gc.reloading_bool);
+		Run("wait 3");
+		Assert.Equal(-220, gc.bullets_count[0]);
+		Assert.False(gc.reloading_bool);
+	}
+
+	[Fact] // Job 17: melee hits pedestrians and thugs within 4; a shot scares the pedestrians near the player.
+	public void Melee_hits_near_targets_and_shots_scare_pedestrians() {
+		Game();
+		Run("move Ped_1 0 0 3", "Player melee_attack");
+		Assert.Equal(97, Get<Health_script>("Ped_1").health);
+		Assert.Equal(100, Get<Health_script>("Ped_2").health);
+		Assert.Equal(Get<gun_control>("Player").shooting_hitting_s, Get<gun_control>("Player").Pointer.sprite);
+		Run("move Ped_2 0 0 -15", "Player scare_people");
+		Assert.NotEqual(1f, Get<PedestrianController>("Ped_2").speed);
+	}
+
+	[Fact] // Job 19: within 20 a thug turns on the player and fires every second; a dead one despawns after 3 s; the spawner resets it beyond 50.
+	public void Thugs_fire_die_despawn_and_come_back() {
+		Game();
+		Run("move Ped_1 100 0 100", "move Ped_2 100 0 -100", "enter Beacon_shooting Player", "MissionControl accept_mission", "wait 1.05");
+		Thug_script thug = Get<Thug_script>("Thug_1");
+		Assert.True(thug.alert_to_player && thug.ANI.GetBool("shooting"));
+		Assert.Equal(2, Engine.output.FindAll(l => l == "sound: hit_p" || l == "sound: miss_p").Count);
+		Run("Thug_1 take_damage 100", "wait 3.1");
+		Assert.False(Obj("Thug_1").activeSelf);
+		Run("move Player 0 0 -100", "wait 0.1");
+		Assert.False(Obj("Thug_2").activeSelf);
+		Run("move Player 0 0 0", "wait 0.1");
+		Assert.True(Obj("Thug_1").activeSelf && Obj("Thug_2").activeSelf && !thug.dead);
+	}
+
+	[Fact] // Job 19: a thug's shot hits 20 in 21 below 10 units, 11 in 21 up to 20, and 6 in 21 beyond.
+	public void Thug_hit_chance_falls_with_distance() {
+		Game();
+		Run("move Ped_1 100 0 100", "move Ped_2 100 0 -100", "enter Beacon_shooting Player", "MissionControl accept_mission");
+		Get<Game_Manager>("Game_Manager").health = 100000;
+		foreach (float z in new[] { 7f, -3f, -15f }) {
+			Run("move Player 2 0 " + z);
+			Engine.output.Clear();
+			Host.Wait(100);
+			int hits = Engine.output.FindAll(l => l == "sound: hit_p").Count, misses = Engine.output.FindAll(l => l == "sound: miss_p").Count;
+			Assert.InRange(hits + misses, 190, 202);
+			Assert.InRange(hits / (float)(hits + misses), z > 0 ? 0.88f : z > -10 ? 0.42f : 0.18f, z > 0 ? 1 : z > -10 ? 0.63f : 0.4f);
+		}
+	}
+
+	[Fact] // Job 20: a random body, police from index 5; scared: flee or attack (police always) and shoot every second when clear of "city".
+	public void Pedestrians_flee_or_attack_and_die() {
+		Game();
+		ped_control ped = Get<ped_control>("Ped_1");
+		Assert.True(ped.ped_selected.activeSelf);
+		Assert.Equal(System.Array.IndexOf(ped.peds, ped.ped_selected) >= 5, ped.police);
+		Assert.Contains(Get<random_texture>("Ped_1").MAT.material, new[] { "t1", "t2", "t3", "t4", "t5" }, new NameIs());
+		Get<TSTrafficAI>("Ped_1").steering = 0.5f;
+		Run("wait 0.1");
+		Assert.Equal(22.5f, ped.GetComponent<Animator>().GetFloat("Direction"));
+		ped.police = true;
+		Run("move Ped_1 0 0 19", "Ped_1 get_scared", "wait 1");
+		Assert.True(ped.Gun.activeSelf && ped.ped_selected.GetComponent<Animator>().GetBool("Shooting"));
+		Assert.Equal(0, ped.PCC.speed);
+		Assert.True(Said("sound: hit_p") || Said("sound: miss_p"));
+		Engine.output.Clear();
+		Run("move city 0 0 9.5", "wait 2");
+		Assert.False(Said("sound: hit_p") || Said("sound: miss_p"));
+		Run("hit Ped_2 Player_car 2");
+		Assert.True(Get<PedestrianController>("Ped_2").enabled);
+		Run("hit Ped_2 Player_car 5", "hit Ped_1 Player_car 5");
+		Assert.False(Get<PedestrianController>("Ped_2").enabled);
+		Run("wait 10");
+		Assert.False(Obj("Ped_2").activeSelf);
+	}
+
+	class NameIs : System.Collections.Generic.IEqualityComparer<object> {
+		public new bool Equals(object a, object b) { return a.ToString() == b.ToString(); }
+		public int GetHashCode(object o) { return 0; }
+	}
 }
