@@ -202,8 +202,8 @@ namespace UnityEngine {
 			if (!methods.TryGetValue(key, out info)) methods[key] = info = m.GetType().GetMethod(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, Type.EmptyTypes, null);
 			if (info == null) return;
 			try { info.Invoke(m, null); }
-			catch (TargetInvocationException e) { Debug.Log("Exception in " + m.GetType().Name + "." + name + ": " + e.InnerException); if (ThrowErrors) throw e.InnerException; }
+			// As in Unity, an exception is logged and the game goes on.
+			catch (TargetInvocationException e) { Debug.Log("Exception in " + m.GetType().Name + "." + name + ": " + e.InnerException.Message); }
 		}
-		public static bool ThrowErrors;
 	}
 }

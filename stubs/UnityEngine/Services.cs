@@ -17,7 +17,7 @@ namespace UnityEngine {
 		public static void SetFloat(string key, float value) { prefs[key] = value; }
 	}
 
-	public enum KeyCode { None, Escape, Menu, Home, Space, Return }
+	public enum KeyCode { None, Escape, Menu, Home }
 
 	public static class Input {
 		public static bool GetKeyDown(KeyCode key) { return Engine.keys.Contains(key); }
