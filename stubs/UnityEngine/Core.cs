@@ -148,7 +148,7 @@ namespace UnityEngine {
 		public static void Reset() {
 			objects.Clear(); coroutines.Clear(); output.Clear(); keys.Clear();
 			quit = false; pending = null;
-			Time.timeScale = 1; Time.time = 0; Time.deltaTime = 0;
+			Time.timeScale = 1; Time.deltaTime = 0;
 			Application.loadedLevel = -1;
 			PlayerPrefs.prefs.Clear();
 			Random.InitState(0);
@@ -172,9 +172,7 @@ namespace UnityEngine {
 				pending = null;
 				if (index >= 0) Load(index);
 			}
-			Time.unscaledDeltaTime = seconds;
 			Time.deltaTime = seconds * Time.timeScale;
-			Time.time += Time.deltaTime;
 			List<MonoBehaviour> live = Live();
 			foreach (MonoBehaviour m in live) if (!m.started && Runs(m)) { m.started = true; Call(m, "Start"); }
 			foreach (string step in new[] { "Update", "FixedUpdate", "LateUpdate" })

@@ -6,7 +6,7 @@ using System.Linq;
 namespace UnityEngine {
 	public static class Time {
 		public static float timeScale = 1;
-		public static float deltaTime, unscaledDeltaTime, time;
+		public static float deltaTime;
 	}
 
 	public static class PlayerPrefs {
