@@ -54,7 +54,7 @@ public static class Scenes {
 	static void Splash() {
 		Make("DataSave").AddComponent<DataSave>();
 		GameObject sf = Make("SF");
-		Blanks(sf.AddComponent<sound_effect>()).AS = sf.AddComponent<AudioSource>();
+		Blanks(sf.AddComponent<sound_effect>(), "AS").AS = sf.AddComponent<AudioSource>();
 		branding_script bs = Make("Branding").AddComponent<branding_script>();
 		bs.More_Games_Link = "https://example.com/more-games";
 		bs.Admob_inter_Code = "inter-unit";
