@@ -28,10 +28,9 @@ namespace UnityEngine {
 			copy.SetActive(true);
 			return original is GameObject ? copy as T : copy.GetComponent(original.GetType()) as T;
 		}
-		public static void Destroy(Object o) {
-			GameObject go = o as GameObject;
-			if (go != null) { foreach (GameObject g in Engine.objects.Where(g => g.IsUnder(go)).ToList()) { g.destroyed = true; Engine.objects.Remove(g); } }
-			else if (o is Component) { Component c = (Component)o; c.destroyed = true; c.gameObject.components.Remove(c); }
+		// The scripts destroy whole objects only.
+		public static void Destroy(GameObject go) {
+			foreach (GameObject g in Engine.objects.Where(g => g.IsUnder(go)).ToList()) { g.destroyed = true; Engine.objects.Remove(g); }
 		}
 		public static void DontDestroyOnLoad(Object o) {
 			GameObject go = o as GameObject ?? (o as Component).gameObject;
