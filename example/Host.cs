@@ -28,7 +28,12 @@ public static class Host {
 		for (int i = 0; i < Math.Round(seconds / Frame) && !Engine.quit; i++) Engine.Frame(Frame);
 	}
 
+	// A typed mistake (a name not in the scene, a missing value, an unknown key) is reported in one line.
 	public static void Command(string line) {
+		try { Run(line); } catch (Exception e) { Engine.Print("cannot do \"" + line + "\": " + (e.InnerException ?? e).Message); }
+	}
+
+	static void Run(string line) {
 		string[] w = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 		if (w.Length == 0) return;
 		switch (w[0]) {

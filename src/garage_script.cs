@@ -175,6 +175,7 @@ public class garage_script : MonoBehaviour {
 
     public void direct_spawn(int N)
     {
+        CC.spawn_car(N);
         GMC.change_menu("none");
         GameObject.Find("SF").GetComponent<sound_effect>().Play_sound("confirm_kill");
     }

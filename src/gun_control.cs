@@ -271,6 +271,10 @@ public class gun_control : MonoBehaviour {
         current_DMG = WW.current_dmg;
         current_weapon = WW.weapon_selected;
 
+        if (current_weapon < 4)
+        {
+            bullets_left = -220;
+        }
         if (current_weapon == 4)
         {
             bullets_left = bullets_count[0];

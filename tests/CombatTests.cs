@@ -54,6 +54,16 @@ public class CombatTests {
 		Assert.False(gc.reloading_bool);
 	}
 
+	[Fact] // Job 17: a starter weapon counts no ammunition, so it fires after a counted gun has run dry.
+	public void Starter_pistol_fires_after_a_counted_gun_runs_dry() {
+		Game();
+		DS.w4 = 1;
+		Run("Player next_weapon", "Player next_weapon", "Player next_weapon");
+		Get<gun_control>("Player").bullets_count[0] = 0;
+		Run("wait 0.1", "Player prev_weapon", "move Ped_1 0 0 8", "face Player Ped_1", "Player fire_button true", "wait 1.1");
+		Assert.Equal(50, Get<Health_script>("Ped_1").health);
+	}
+
 	[Fact] // Job 17: melee hits pedestrians and thugs within 4; a shot scares the pedestrians near the player.
 	public void Melee_hits_near_targets_and_shots_scare_pedestrians() {
 		Game();

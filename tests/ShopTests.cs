@@ -36,6 +36,14 @@ public class ShopTests {
 		Assert.True(Get<Headquarters_menu>("HQ_menu").car2_yes.activeSelf);
 	}
 
+	[Fact] // Job 14: the garage's direct spawn places car N at the nearest spawner, with no ownership check.
+	public void Garage_direct_spawn_places_the_car_at_the_nearest_spawner() {
+		Game();
+		Run("enter Beacon_Garage Player", "Beacon_window confirm", "Weapon_shop direct_spawn 3");
+		Assert.True(Obj("Garage_car_3").activeSelf && !Get<Gameplay_menu_control>("GUI").garage_s.activeSelf);
+		Assert.Equal(new Vector3(0, 0, 20), Obj("Garage_car_3").transform.position);
+	}
+
 	[Fact] // Job 21
 	public void Beacons_open_their_places() {
 		Game();

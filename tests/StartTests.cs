@@ -91,6 +91,15 @@ public class StartTests {
 		Assert.Equal(1, DS.w5);
 	}
 
+	[Fact] // Job 31
+	public void A_typed_mistake_is_reported_in_one_line_and_the_session_goes_on() {
+		Menu();
+		Run("show Nobody", "wait", "key Nokey", "MainMenu new_game");
+		Assert.True(Said("cannot do \"show Nobody\": no object Nobody") && Said("cannot do \"wait\"") && Said("cannot do \"key Nokey\""));
+		Host.Wait(7.5f);
+		Assert.Equal("City", Scene);
+	}
+
 	[Fact] // Job 6
 	public void Links_open_the_more_games_and_store_pages() {
 		Menu();
