@@ -96,8 +96,8 @@ public class Game_Manager : MonoBehaviour {
 				float _dist = Vector3.Distance(car.transform.position,Player.transform.position);
 				if(dist == 0 || dist > _dist){
 					dist = _dist;
+					closest_car = car;
 				}
-				closest_car = car;
 			}
 		}
 

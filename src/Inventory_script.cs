@@ -21,7 +21,12 @@ public class Inventory_script : MonoBehaviour {
 
 	public void add_item(string item){
 
-		list_of_items.Add(item);
+		int slot = list_of_items.IndexOf("empty");
+		if(slot >= 0){
+			list_of_items[slot] = item;
+		}else if(list_of_items.Count < list_capacity){
+			list_of_items.Add(item);
+		}
 		update_UI();
 	}
 
@@ -68,7 +73,7 @@ public class Inventory_script : MonoBehaviour {
 	}
 
 	public void use_item(int num){
-		if(list_of_items[num] == "health"){
+		if(num < list_of_items.Count && list_of_items[num] == "health"){
 			GM.health = 160;
 			remove_item(num);
 		}

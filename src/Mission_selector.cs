@@ -164,7 +164,7 @@ public class Mission_selector : MonoBehaviour {
 			Debug.Log("Switch to walking");
 			GameObject.Find("Game_Manager").GetComponent<Game_Manager>().switch_to_walking(true);
 		}
-		restart = true;
+		if(!inMission){restart = true;}
 		special_restart();
 		if(PlayerPrefs.GetInt("restarts") == 0){PlayerPrefs.SetInt("restarts",1);}
 		else{PlayerPrefs.SetInt("restarts",PlayerPrefs.GetInt("restarts")+1);if(PlayerPrefs.GetInt("restarts") == 5){

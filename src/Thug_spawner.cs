@@ -12,7 +12,7 @@ public class Thug_spawner : MonoBehaviour {
 
 	public Mission_selector MS;
 
-	void onAwake(){
+	void Awake(){
 		start_mission ();
 	}
 	void Start () {

@@ -80,7 +80,7 @@ public class becon_event_handler : MonoBehaviour {
 
         if (sc == "Hospital")
         {
-            if (inv_s.list_of_items.Count < inv_s.list_capacity)
+            if (inv_s.list_of_items.Count < inv_s.list_capacity || inv_s.list_of_items.Contains("empty"))
             {
                 if (DS.money >= 100)
                 {

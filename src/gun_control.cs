@@ -318,6 +318,15 @@ public class gun_control : MonoBehaviour {
             WW.lower_weapon();
         }
 
+        if (resetter > 0)
+        {
+            resetter -= Time.deltaTime;
+            if (resetter <= 0)
+            {
+                Pointer.sprite = not_shooting_s;
+            }
+        }
+
         int shifter = bullets_left + 220;
         ammo_bar.localPosition = new Vector3(shifter, 0	, 0);
 	

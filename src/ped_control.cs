@@ -170,7 +170,9 @@ public class ped_control : MonoBehaviour {
     
     public void reset_ped() {
 
+        ped_selected.SetActive(false);
         int y = Random.Range(0, peds.Length);
+        police = y >= 5;
 
         peds[y].SetActive(true);
         
@@ -181,6 +183,12 @@ public class ped_control : MonoBehaviour {
         ped_ani.SetFloat("Forward", 0.35f);
         GetComponent<PedestrianController>().speed = 3;
         ped_ani.SetBool("Shooting", false);
+        dead = false;
+        attacking = false;
+        escaping = false;
+        TSN.enabled = true;
+        TSAI.enabled = true;
+        PCC.enabled = true;
 
         // The new body is picked first and the object is then switched off, so it waits inactive
         // until something re-enables it.

@@ -105,7 +105,7 @@ public class CombatTests {
 		}
 	}
 
-	[Fact] // Job 20: a random body, police from index 5; scared: flee or attack (police always) and shoot every second when clear of "city".
+	[Fact] // Job 20: a random body, police from index 5; scared: flee or attack (police always) and shoot every second when clear of "city"; a recycled ped lives again.
 	public void Pedestrians_flee_or_attack_and_die() {
 		Game();
 		ped_control ped = Get<ped_control>("Ped_1");
@@ -125,10 +125,19 @@ public class CombatTests {
 		Assert.False(Said("sound: hit_p") || Said("sound: miss_p"));
 		Run("hit Ped_2 Player_car 2");
 		Assert.True(Get<PedestrianController>("Ped_2").enabled);
+		ped_control ped2 = Get<ped_control>("Ped_2");
+		ped2.police = true;
 		Run("hit Ped_2 Player_car 5", "hit Ped_1 Player_car 5");
-		Assert.False(Get<PedestrianController>("Ped_2").enabled);
+		Assert.False(ped2.PCC.enabled);
 		Run("wait 10");
 		Assert.False(Obj("Ped_2").activeSelf);
+		Obj("Ped_1").SetActive(true);
+		Obj("Ped_2").SetActive(true);
+		Assert.Single(ped.peds, body => body.activeSelf);
+		Assert.Equal(System.Array.IndexOf(ped2.peds, ped2.ped_selected) >= 5, ped2.police);
+		Assert.True(ped.PCC.enabled && ped.TSAI.enabled && ped.TSN.enabled);
+		Run("hit Ped_1 Player_car 5");
+		Assert.False(ped.PCC.enabled);
 	}
 
 	class NameIs : System.Collections.Generic.IEqualityComparer<object> {

@@ -60,7 +60,7 @@ public class DrivingTests {
 		Assert.True(GM.enter_car_btn.activeSelf && GM.exit_car_bt.activeSelf);
 	}
 
-	[Fact] // Job 11: a crashed car or a blocked entry aborts; a traffic car becomes the player's.
+	[Fact] // Job 11: a crashed car or a blocked entry aborts; a traffic car becomes the player's, not a farther car of his.
 	public void Entering_refuses_crashed_or_blocked_cars_and_takes_over_traffic() {
 		Game();
 		Get<TSSimpleCar>("Player_car").crashed = true;
@@ -69,7 +69,9 @@ public class DrivingTests {
 		Run("enter Player_car_entry city", "Game_Manager switch_to_driving");
 		Assert.Equal("walking", GM.state);
 		Assert.Equal(2, Engine.output.FindAll(l => l == "sound: abort_mission").Count);
-		Run("move Player -10 0 0", "Game_Manager switch_to_driving");
+		Obj("Garage_car_1").tag = "CAR";
+		DS.car1 = 1;
+		Run("HQ_menu select_car 1", "move Player -10 0 0", "Game_Manager switch_to_driving");
 		Car_switcher traffic = Get<Car_switcher>("Traffic_car");
 		Assert.Equal("driving", GM.state);
 		Assert.Equal(traffic.gameObject, GM.closest_car);

@@ -29,7 +29,7 @@ public class MissionTests {
 		Assert.False(ms.timed || ms.mission_failed.activeSelf || Said("FAILED"));
 	}
 
-	[Fact] // Job 18: the timer counts down in whole seconds; time out fails the mission; reaching the target completes it.
+	[Fact] // Job 18: the timer counts down in whole seconds; time out fails the mission; reaching the target after a restart completes and closes it.
 	public void Driving_mission_timer_fails_or_completes() {
 		Game();
 		Mission_selector ms = Get<Mission_selector>("Missions_selector");
@@ -40,10 +40,12 @@ public class MissionTests {
 		Assert.True(ms.mission_failed.activeSelf && !ms.inMission);
 		Run("wait 3");
 		Assert.False(ms.mission_failed.activeSelf || ms.driving_missions[1].activeSelf);
-		Run("enter Beacon_driving_2 Player", "MissionControl accept_mission", "wait 1", "enter Drive_point Player");
+		Run("enter Beacon_driving_2 Player", "MissionControl accept_mission", "wait 1", "Missions_selector restart_mission", "enter Drive_point Player");
 		Assert.Equal(" --( REACHED )--", ms.mission_txt.text);
 		Assert.True(ms.mission_comp.activeSelf && !ms.timed);
 		Assert.Equal(new[] { 700, 8, 1 }, new[] { Int("money"), ms.driving_markers[1].type, Int("driving_1") });
+		Run("wait 5");
+		Assert.False(ms.mission_comp.activeSelf || ms.driving_missions[1].activeSelf || ms.AS.isPlaying);
 	}
 
 	[Fact] // Job 18: restart puts the player back at the marker; every fifth restart forces the mid-game ad; marks survive a load.

@@ -63,7 +63,7 @@ public class ShopTests {
 		Assert.False(Get<MissionControl>("MissionControl").window_s.activeSelf);
 	}
 
-	[Fact] // Job 21: the hospital sells a health item for 100, unless short of money or space.
+	[Fact] // Job 21: the hospital sells a health item for 100, unless short of money or space; a used slot is filled again.
 	public void Hospital_sells_health_items() {
 		Game();
 		Inventory_script inv = Get<Inventory_script>("Inventory");
@@ -80,6 +80,11 @@ public class ShopTests {
 		Run("Beacon_window confirm");
 		Assert.Equal("No space left", inv.notice_txt.text);
 		Assert.Equal(1000, DS.money);
+		Run("Inventory use_item 0", "Beacon_window confirm");
+		Assert.Equal(900, DS.money);
+		Assert.Equal("health", inv.list_of_items[0]);
+		inv.add_item("key");
+		Assert.Equal(6, inv.list_of_items.Count);
 	}
 
 	[Fact] // Job 21: an investment is bought once, then opens the property screen.

@@ -173,7 +173,7 @@ namespace UnityEngine {
 			}
 			Time.deltaTime = seconds * Time.timeScale;
 			List<MonoBehaviour> live = Live();
-			foreach (MonoBehaviour m in live) if (!m.started && Runs(m)) { m.started = true; Call(m, "Start"); }
+			foreach (MonoBehaviour m in live) if (!m.started && Runs(m)) { m.started = true; Call(m, "Awake"); Call(m, "Start"); }
 			foreach (string step in new[] { "Update", "FixedUpdate", "LateUpdate" })
 				foreach (MonoBehaviour m in live) if (m.started && Runs(m)) Call(m, step);
 			foreach (Coroutine c in coroutines.ToList()) {
