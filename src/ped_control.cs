@@ -173,6 +173,9 @@ public class ped_control : MonoBehaviour {
         ped_selected.SetActive(false);
         int y = Random.Range(0, peds.Length);
         police = y >= 5;
+        if (!police) {
+            Gun.SetActive(false);
+        }
 
         peds[y].SetActive(true);
         

@@ -127,7 +127,8 @@ public class CombatTests {
 		Assert.True(Get<PedestrianController>("Ped_2").enabled);
 		ped_control ped2 = Get<ped_control>("Ped_2");
 		ped2.police = true;
-		Run("hit Ped_2 Player_car 5", "hit Ped_1 Player_car 5");
+		Run("move Ped_2 0 0 18", "Ped_2 get_scared", "hit Ped_2 Player_car 5", "hit Ped_1 Player_car 5");
+		Assert.True(ped2.Gun.activeSelf);
 		Assert.False(ped2.PCC.enabled);
 		Run("wait 10");
 		Assert.False(Obj("Ped_2").activeSelf);
@@ -135,6 +136,7 @@ public class CombatTests {
 		Obj("Ped_2").SetActive(true);
 		Assert.Single(ped.peds, body => body.activeSelf);
 		Assert.Equal(System.Array.IndexOf(ped2.peds, ped2.ped_selected) >= 5, ped2.police);
+		Assert.False(ped2.police || ped2.Gun.activeSelf);
 		Assert.True(ped.PCC.enabled && ped.TSAI.enabled && ped.TSN.enabled);
 		Run("hit Ped_1 Player_car 5");
 		Assert.False(ped.PCC.enabled);
