@@ -3,7 +3,7 @@ using Xunit;
 using static Play;
 
 public class CombatTests {
-	[Fact] // Job 16: slots 0 and 8 always, 1..7 from the save; prev_weapon equips as next_weapon does.
+	[Fact] // slots 0 and 8 always, 1..7 from the save; prev_weapon equips as next_weapon does.
 	public void Weapons_step_over_owned_slots_and_equip() {
 		Game();
 		Weapons ww = Get<Weapons>("Player");
@@ -24,7 +24,7 @@ public class CombatTests {
 		Assert.Equal("unarmed", ww.current_type);
 	}
 
-	[Fact] // Job 17: the fire button shoots each fire-rate through the camera's centre; the pointer shows a hit.
+	[Fact] // the fire button shoots each fire-rate through the camera's centre; the pointer shows a hit.
 	public void Fire_button_shoots_the_target_in_the_middle_of_the_view() {
 		Game();
 		gun_control gc = Get<gun_control>("Player");
@@ -36,7 +36,7 @@ public class CombatTests {
 		Assert.Equal(50, Get<Health_script>("Ped_1").health);
 	}
 
-	[Fact] // Job 17: weapons 4..8 use ammunition; the reload button shows when low, an empty gun clicks, reload refills after 3 s.
+	[Fact] // weapons 4..8 use ammunition; the reload button shows when low, an empty gun clicks, reload refills after 3 s.
 	public void Guns_use_ammunition_and_reload() {
 		Game();
 		gun_control gc = Get<gun_control>("Player");
@@ -54,7 +54,7 @@ public class CombatTests {
 		Assert.False(gc.reloading_bool);
 	}
 
-	[Fact] // Job 17: a starter weapon counts no ammunition, so it fires after a counted gun has run dry.
+	[Fact] // a starter weapon counts no ammunition, so it fires after a counted gun has run dry.
 	public void Starter_pistol_fires_after_a_counted_gun_runs_dry() {
 		Game();
 		DS.w4 = 1;
@@ -64,7 +64,7 @@ public class CombatTests {
 		Assert.Equal(50, Get<Health_script>("Ped_1").health);
 	}
 
-	[Fact] // Job 17: melee hits pedestrians and thugs within 4; a shot scares the pedestrians near the player.
+	[Fact] // melee hits pedestrians and thugs within 4; a shot scares the pedestrians near the player.
 	public void Melee_hits_near_targets_and_shots_scare_pedestrians() {
 		Game();
 		Run("move Ped_1 0 0 3", "Player melee_attack");
@@ -75,7 +75,7 @@ public class CombatTests {
 		Assert.NotEqual(1f, Get<PedestrianController>("Ped_2").speed);
 	}
 
-	[Fact] // Job 19: within 20 a thug turns on the player and fires every second; a dead one despawns after 3 s; the spawner resets it beyond 50.
+	[Fact] // within 20 a thug turns on the player and fires every second; a dead one despawns after 3 s; the spawner resets it beyond 50.
 	public void Thugs_fire_die_despawn_and_come_back() {
 		Game();
 		Run("move Ped_1 100 0 100", "move Ped_2 100 0 -100", "enter Beacon_shooting Player", "MissionControl accept_mission", "wait 1.05");
@@ -90,7 +90,7 @@ public class CombatTests {
 		Assert.True(Obj("Thug_1").activeSelf && Obj("Thug_2").activeSelf && !thug.dead);
 	}
 
-	[Fact] // Job 19: a thug's shot hits 20 in 21 below 10 units, 11 in 21 up to 20, and 6 in 21 beyond.
+	[Fact] // a thug's shot hits 20 in 21 below 10 units, 11 in 21 up to 20, and 6 in 21 beyond.
 	public void Thug_hit_chance_falls_with_distance() {
 		Game();
 		Run("move Ped_1 100 0 100", "move Ped_2 100 0 -100", "enter Beacon_shooting Player", "MissionControl accept_mission");
@@ -105,7 +105,7 @@ public class CombatTests {
 		}
 	}
 
-	[Fact] // Job 20: a random body, police from index 5; scared: flee or attack (police always) and shoot every second when clear of "city"; a recycled ped lives again.
+	[Fact] // a random body, police from index 5; scared: flee or attack (police always) and shoot every second when clear of "city"; a recycled ped lives again.
 	public void Pedestrians_flee_or_attack_and_die() {
 		Game();
 		ped_control ped = Get<ped_control>("Ped_1");

@@ -9,7 +9,7 @@ public class DrivingTests {
 	static Game_Manager GM { get { return Get<Game_Manager>("Game_Manager"); } }
 	static void Drive() { Run("move Player 3 0 0", "Game_Manager switch_to_driving", "Game_Manager open_door", "Game_Manager close_door"); }
 
-	[Fact] // Job 9
+	[Fact]
 	public void Gameplay_menus_pause_hide_the_camera_and_toggle() {
 		Game();
 		Gameplay_menu_control g = Get<Gameplay_menu_control>("GUI");
@@ -28,7 +28,7 @@ public class DrivingTests {
 		Assert.Equal("Menu", Scene);
 	}
 
-	[Fact] // Job 10
+	[Fact]
 	public void Joystick_walks_the_player_unless_frozen() {
 		Game();
 		Run("axis moveV 1", "axis moveH -1", "wait 1");
@@ -40,7 +40,7 @@ public class DrivingTests {
 		Assert.Equal(at, Obj("Player").transform.position);
 	}
 
-	[Fact] // Job 11
+	[Fact]
 	public void Entering_a_car_takes_the_wheel_after_the_door_events() {
 		Game();
 		Run("move Player 20 0 20", "Game_Manager switch_to_driving");
@@ -60,7 +60,7 @@ public class DrivingTests {
 		Assert.True(GM.enter_car_btn.activeSelf && GM.exit_car_bt.activeSelf);
 	}
 
-	[Fact] // Job 11: a crashed car or a blocked entry aborts; a traffic car becomes the player's, not a farther car of his.
+	[Fact] // a crashed car or a blocked entry aborts; a traffic car becomes the player's, not a farther car of his.
 	public void Entering_refuses_crashed_or_blocked_cars_and_takes_over_traffic() {
 		Game();
 		Get<TSSimpleCar>("Player_car").crashed = true;
@@ -78,7 +78,7 @@ public class DrivingTests {
 		Assert.True(traffic.tag == "CAR" && !traffic.fromAI && !traffic.GetComponent<TSTrafficAI>().enabled && !GM.siren_btn.activeSelf);
 	}
 
-	[Fact] // Job 12
+	[Fact]
 	public void Leaving_a_car_needs_it_slow_and_uses_the_first_free_exit() {
 		Game();
 		Drive();
@@ -94,7 +94,7 @@ public class DrivingTests {
 		Assert.Equal(0, CrossPlatformInputManager.GetAxis("moveH"));
 	}
 
-	[Fact] // Job 13: hits take 10, the button shows under 60, refill costs 50 for 160.
+	[Fact] // hits take 10, the button shows under 60, refill costs 50 for 160.
 	public void Hits_and_refills() {
 		Game();
 		for (int i = 0; i < 5; i++) Run("Game_Manager hit_player");
@@ -111,7 +111,7 @@ public class DrivingTests {
 		Assert.Equal(100, GM.health);
 	}
 
-	[Fact] // Job 13: at 0 the player dies, the death camera pulls back, then the dead screen; every third respawn shows an ad.
+	[Fact] // at 0 the player dies, the death camera pulls back, then the dead screen; every third respawn shows an ad.
 	public void Death_drowning_and_respawn() {
 		Game();
 		GM.health = 0;
@@ -136,7 +136,7 @@ public class DrivingTests {
 		Assert.Equal(0, Int("respawn"));
 	}
 
-	[Fact] // Job 26
+	[Fact]
 	public void Siren_alternates_its_lights_while_the_car_is_driven() {
 		Game();
 		Drive();
@@ -151,7 +151,7 @@ public class DrivingTests {
 		Assert.False(siren.activated);
 	}
 
-	[Fact] // Job 27
+	[Fact]
 	public void Camera_follows_the_active_point_and_looks_within_bounds() {
 		Game();
 		Transform cam = Obj("Camera").transform;

@@ -3,7 +3,7 @@ using Xunit;
 using static Play;
 
 public class MissionTests {
-	[Fact] // Job 18: each kill pays 10 into the save and counts down; the last pays the reward and marks the marker.
+	[Fact] // each kill pays 10 into the save and counts down; the last pays the reward and marks the marker.
 	public void Shooting_mission_pays_each_thug_and_the_reward() {
 		Game();
 		Mission_selector ms = Get<Mission_selector>("Missions_selector");
@@ -19,7 +19,7 @@ public class MissionTests {
 		Assert.Equal(1, Int("shooting_0"));
 	}
 
-	[Fact] // Job 18: an aborted driving mission leaves no timer running.
+	[Fact] // an aborted driving mission leaves no timer running.
 	public void Aborted_driving_mission_does_not_fail_later() {
 		Game();
 		Mission_selector ms = Get<Mission_selector>("Missions_selector");
@@ -29,7 +29,7 @@ public class MissionTests {
 		Assert.False(ms.timed || ms.mission_failed.activeSelf || Said("FAILED"));
 	}
 
-	[Fact] // Job 18: the timer counts down in whole seconds; time out fails the mission; reaching the target after a restart completes and closes it.
+	[Fact] // the timer counts down in whole seconds; time out fails the mission; reaching the target after a restart completes and closes it.
 	public void Driving_mission_timer_fails_or_completes() {
 		Game();
 		Mission_selector ms = Get<Mission_selector>("Missions_selector");
@@ -48,7 +48,7 @@ public class MissionTests {
 		Assert.False(ms.mission_comp.activeSelf || ms.driving_missions[1].activeSelf || ms.AS.isPlaying);
 	}
 
-	[Fact] // Job 18: restart puts the player back at the marker; every fifth restart forces the mid-game ad; marks survive a load.
+	[Fact] // restart puts the player back at the marker; every fifth restart forces the mid-game ad; marks survive a load.
 	public void Restart_returns_to_the_marker_and_every_fifth_shows_the_ad() {
 		Game();
 		Run("enter Beacon_shooting Player", "MissionControl accept_mission", "move Player 50 0 50", "Missions_selector restart_mission");
@@ -64,7 +64,7 @@ public class MissionTests {
 		Assert.Equal(8, Get<Mission_selector>("Missions_selector").bombing_markers[3].type);
 	}
 
-	[Fact] // Job 25: the first point shows the next and points the arrow at it; the final one reports "reached".
+	[Fact] // the first point shows the next and points the arrow at it; the final one reports "reached".
 	public void Two_point_drive_leads_the_arrow_to_the_end() {
 		Game();
 		Run("enter Beacon_driving Player", "MissionControl accept_mission", "wait 0.3");
@@ -79,7 +79,7 @@ public class MissionTests {
 		Assert.True(Get<Mission_selector>("Missions_selector").mission_comp.activeSelf);
 	}
 
-	[Fact] // Job 28: outside missions the countdown shows 3, 2, 1 and pauses for an ad; in a mission it holds at 15.
+	[Fact] // outside missions the countdown shows 3, 2, 1 and pauses for an ad; in a mission it holds at 15.
 	public void Mid_game_ad_counts_down_outside_missions() {
 		Game();
 		Mid_game_Ad ad = Get<Mid_game_Ad>("Intermission");

@@ -5,7 +5,7 @@ using static Play;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 public class SaveTests {
-	[Fact] // Job 30: money, cars, weapons and properties go to PlayerPrefs and come back; reset_saves writes a fresh save.
+	[Fact] // money, cars, weapons and properties go to PlayerPrefs and come back; reset_saves writes a fresh save.
 	public void Save_load_and_reset() {
 		Host.Start();
 		DataSave ds = DS;

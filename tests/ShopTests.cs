@@ -3,7 +3,7 @@ using Xunit;
 using static Play;
 
 public class ShopTests {
-	[Fact] // Job 14
+	[Fact]
 	public void Weapon_shop_confirms_a_price_it_can_pay() {
 		Game();
 		garage_script shop = Get<garage_script>("Weapon_shop");
@@ -23,7 +23,7 @@ public class ShopTests {
 		Assert.Equal("600", shop.car4_label.text);
 	}
 
-	[Fact] // Job 15
+	[Fact]
 	public void Headquarters_places_an_owned_car_at_the_nearest_spawner() {
 		Game();
 		Run("GUI change_menu home", "HQ_menu select_car 2");
@@ -36,7 +36,7 @@ public class ShopTests {
 		Assert.True(Get<Headquarters_menu>("HQ_menu").car2_yes.activeSelf);
 	}
 
-	[Fact] // Job 14: the garage's direct spawn places car N at the nearest spawner, with no ownership check.
+	[Fact] // the garage's direct spawn places car N at the nearest spawner, with no ownership check.
 	public void Garage_direct_spawn_places_the_car_at_the_nearest_spawner() {
 		Game();
 		Run("enter Beacon_Garage Player", "Beacon_window confirm", "Weapon_shop direct_spawn 3");
@@ -44,7 +44,7 @@ public class ShopTests {
 		Assert.Equal(new Vector3(0, 0, 20), Obj("Garage_car_3").transform.position);
 	}
 
-	[Fact] // Job 21
+	[Fact]
 	public void Beacons_open_their_places() {
 		Game();
 		becon_event_handler w = Get<becon_event_handler>("Beacon_window");
@@ -63,7 +63,7 @@ public class ShopTests {
 		Assert.False(Get<MissionControl>("MissionControl").window_s.activeSelf);
 	}
 
-	[Fact] // Job 21: the hospital sells a health item for 100, unless short of money or space; a used slot is filled again.
+	[Fact] // the hospital sells a health item for 100, unless short of money or space; a used slot is filled again.
 	public void Hospital_sells_health_items() {
 		Game();
 		Inventory_script inv = Get<Inventory_script>("Inventory");
@@ -87,7 +87,7 @@ public class ShopTests {
 		Assert.Equal(6, inv.list_of_items.Count);
 	}
 
-	[Fact] // Job 21: an investment is bought once, then opens the property screen.
+	[Fact] // an investment is bought once, then opens the property screen.
 	public void Investment_buys_the_property_then_opens_it() {
 		Game();
 		Becon_setup b = Get<Becon_setup>("Beacon_Investment");
@@ -103,7 +103,7 @@ public class ShopTests {
 		Assert.True(Get<Gameplay_menu_control>("GUI").pro_screen.activeSelf);
 	}
 
-	[Fact] // Job 22
+	[Fact]
 	public void Inventory_shows_items_and_uses_health() {
 		Game();
 		Inventory_script inv = Get<Inventory_script>("Inventory");
@@ -120,7 +120,7 @@ public class ShopTests {
 		Assert.False(inv.no_money.activeSelf);
 	}
 
-	[Fact] // Job 23: an owned property counts down in whole seconds, then collect pays and starts again.
+	[Fact] // an owned property counts down in whole seconds, then collect pays and starts again.
 	public void Property_pays_when_its_time_is_up() {
 		Host.Start();
 		PlayerPrefs.SetInt("p1", 1);
@@ -138,7 +138,7 @@ public class ShopTests {
 		Assert.True(pro.timer_go.activeSelf && !pro.collect_btn.activeSelf);
 	}
 
-	[Fact] // Job 24
+	[Fact]
 	public void Pickups_give_money_or_health_and_go() {
 		Game();
 		Get<Game_Manager>("Game_Manager").health = 20;

@@ -3,7 +3,7 @@ using Xunit;
 using static Play;
 
 public class StartTests {
-	[Fact] // Job 1
+	[Fact]
 	public void Boot_fills_the_bar_then_loads_the_menu_and_the_game_keeping_the_lasting_objects() {
 		Host.Start();
 		Host.Command("wait 1");
@@ -23,7 +23,7 @@ public class StartTests {
 		foreach (string name in new[] { "DataSave", "SF", "Branding", "pre_close" }) Assert.NotNull(GameObject.Find(name));
 	}
 
-	[Fact] // Job 2
+	[Fact]
 	public void Main_menu_shows_the_saved_money_and_toggles_its_panels() {
 		Host.Start();
 		PlayerPrefs.SetInt("money", 700);
@@ -47,7 +47,7 @@ public class StartTests {
 		Assert.True(mm.cont_btn.activeSelf && !mm.cont_btn2.activeSelf);
 	}
 
-	[Fact] // Job 3
+	[Fact]
 	public void New_game_resets_the_save_to_the_starter_kit() {
 		Host.Start();
 		foreach (string key in new[] { "w3", "w5", "car2", "p1" }) PlayerPrefs.SetInt(key, 1);
@@ -62,7 +62,7 @@ public class StartTests {
 		Assert.Equal(Scenes.Gameplay, Scene);
 	}
 
-	[Fact] // Job 5: the billing stand-in answers unpaid; only a test answers paid.
+	[Fact] // the billing stand-in answers unpaid; only a test answers paid.
 	public void Shop_packs_grant_their_coins_only_when_paid() {
 		Menu();
 		Run("MainMenu offer2", "MainMenu special_offer1");
@@ -76,7 +76,7 @@ public class StartTests {
 		Assert.Equal(20200, Int("money"));
 	}
 
-	[Fact] // Job 4
+	[Fact]
 	public void Continue_needs_a_started_game_and_keeps_the_save() {
 		Host.Start();
 		PlayerPrefs.SetInt("money", 900);
@@ -91,7 +91,7 @@ public class StartTests {
 		Assert.Equal(1, DS.w5);
 	}
 
-	[Fact] // Job 31
+	[Fact]
 	public void A_typed_mistake_is_reported_in_one_line_and_the_session_goes_on() {
 		Menu();
 		Run("show Nobody", "wait", "key Nokey", "MainMenu new_game");
@@ -100,7 +100,7 @@ public class StartTests {
 		Assert.Equal("City", Scene);
 	}
 
-	[Fact] // Job 6
+	[Fact]
 	public void Links_open_the_more_games_and_store_pages() {
 		Menu();
 		Run("MainMenu more_btn", "pre_close rate_btn", "MainMenu self_adv2");
@@ -109,7 +109,7 @@ public class StartTests {
 		Assert.Equal(2, Engine.output.FindAll(l => l.Contains("more-games")).Count);
 	}
 
-	[Fact] // Job 7: the key opens the prompt and pauses; closing resumes only when Screen is 1.
+	[Fact] // the key opens the prompt and pauses; closing resumes only when Screen is 1.
 	public void Exit_prompt_pauses_and_resumes_by_the_Screen_rule() {
 		Game();
 		GameObject screen = Get<pre_close>("pre_close").pre_screen;
@@ -130,7 +130,7 @@ public class StartTests {
 		Assert.True(Engine.quit);
 	}
 
-	[Fact] // Job 8
+	[Fact]
 	public void Ads_show_and_reload() {
 		Host.Start();
 		Engine.output.Clear();

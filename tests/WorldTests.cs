@@ -4,7 +4,7 @@ using Xunit;
 using static Play;
 
 public class WorldTests {
-	[Fact] // Job 29: a target at 0 puts what its type names at its place and is hidden.
+	[Fact] // a target at 0 puts what its type names at its place and is hidden.
 	public void Target_killed_leaves_its_remains() {
 		Game();
 		Run("Target deal_damage 30");
@@ -17,7 +17,7 @@ public class WorldTests {
 		Assert.Equal("money", GameObject.Find("Money_drop(Clone)").GetComponent<loot_script>().type);
 	}
 
-	[Fact] // Job 29: despawnonhidden hides its object once it leaves the main camera's view.
+	[Fact] // despawnonhidden hides its object once it leaves the main camera's view.
 	public void Despawn_on_hidden() {
 		Game();
 		Run("wait 0.1");
@@ -26,7 +26,7 @@ public class WorldTests {
 		Assert.False(Obj("Street_sign").activeSelf);
 	}
 
-	[Fact] // Job 29: the map limit's message, loose crates, the car's wreck, the anti-roll bar, the entry sensor.
+	[Fact] // the map limit's message, loose crates, the car's wreck, the anti-roll bar, the entry sensor.
 	public void World_pieces_react_to_hits() {
 		Game();
 		Run("hit Player_car Maplimit 0");
@@ -52,7 +52,7 @@ public class WorldTests {
 		Assert.Equal(new Vector3(5, 0, 0), GameObject.Find("Car_wreck(Clone)").transform.position);
 	}
 
-	[Fact] // Job 29: the button pulses within its sizes, the star turns 20 degrees a second, old joystick axes are dropped.
+	[Fact] // the button pulses within its sizes, the star turns 20 degrees a second, old joystick axes are dropped.
 	public void Animated_pieces_and_input_reset() {
 		Menu();
 		CrossPlatformInputManager.SetAxis("moveV", 1);
