@@ -25,14 +25,14 @@ public class Cam_pivot_script : MonoBehaviour {
 			if(camera_points[i].activeInHierarchy){
 				float dist = camera_points[i].GetComponent<cam_setup>().distance;
 				float height = camera_points[i].GetComponent<cam_setup>().height;
-				float hD = camera_points[i].GetComponent<cam_setup>().height_damp;
-				float rD = camera_points[i].GetComponent<cam_setup>().rot_damp;
-				change_cam(camera_points[i].transform,dist,height,hD,rD);
+				float height_damp = camera_points[i].GetComponent<cam_setup>().height_damp;
+				float rot_damp = camera_points[i].GetComponent<cam_setup>().rot_damp;
+				change_cam(camera_points[i].transform,dist,height,height_damp,rot_damp);
 			}
 		}
 	}
-	public void change_cam(Transform to_player,float distance, float height, float damp, float r_damp){
-		SF.target = to_player;
+	public void change_cam(Transform target,float distance, float height, float damp, float r_damp){
+		SF.target = target;
 		PlayerPrefs.SetFloat("dist",distance);
 		PlayerPrefs.SetFloat("height",height);
 		PlayerPrefs.SetFloat("heightDamping",damp);

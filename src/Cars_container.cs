@@ -15,18 +15,18 @@ public class Cars_container : MonoBehaviour {
 		disable_all();
 	}
 	public void spawn_car(int num){
-		int _num = num-1;
+		int index = num-1;
 		float dist = 0;
-		foreach(GameObject chekcer in spawners){
-			float del_dist = Vector3.Distance(Player.position,chekcer.transform.position);
-			if(del_dist < dist || dist == 0){
-				dist = del_dist;
-				current_spawner = chekcer.transform;
+		foreach(GameObject spawner in spawners){
+			float spawner_dist = Vector3.Distance(Player.position,spawner.transform.position);
+			if(spawner_dist < dist || dist == 0){
+				dist = spawner_dist;
+				current_spawner = spawner.transform;
 			}
 		}
 		disable_all();
-		cars[_num].SetActive(true);
-		cars[_num].transform.position = current_spawner.transform.position;
+		cars[index].SetActive(true);
+		cars[index].transform.position = current_spawner.transform.position;
 	}
 	public void disable_all(){
 		for(int i = 0; i < cars.Count;i++){

@@ -63,16 +63,16 @@ public class Game_Manager : MonoBehaviour {
 			
 			//find a car to switch to
 			foreach(GameObject car in cars){
-				float _dist = Vector3.Distance(car.transform.position,Player.transform.position);
-				if(dist == 0 || dist > _dist){
-					dist = _dist;
+				float car_dist = Vector3.Distance(car.transform.position,Player.transform.position);
+				if(dist == 0 || dist > car_dist){
+					dist = car_dist;
 					closest_car = car;
 				}
 			}
 			foreach(GameObject car in Tcars){
-				float _dist = Vector3.Distance(car.transform.position,Player.transform.position);
-				if(dist == 0 || dist > _dist){
-					dist = _dist;
+				float car_dist = Vector3.Distance(car.transform.position,Player.transform.position);
+				if(dist == 0 || dist > car_dist){
+					dist = car_dist;
 					closest_car = car;
 				}
 			}
@@ -93,9 +93,9 @@ public class Game_Manager : MonoBehaviour {
 			closest_car.GetComponent<UnityStandardAssets.Vehicles.Car.Car_switcher>().change_cars();
 			cars = GameObject.FindGameObjectsWithTag("CAR");
 			foreach(GameObject car in cars){
-				float _dist = Vector3.Distance(car.transform.position,Player.transform.position);
-				if(dist == 0 || dist > _dist){
-					dist = _dist;
+				float car_dist = Vector3.Distance(car.transform.position,Player.transform.position);
+				if(dist == 0 || dist > car_dist){
+					dist = car_dist;
 					closest_car = car;
 				}
 			}
@@ -167,8 +167,8 @@ public class Game_Manager : MonoBehaviour {
 		GameObject.Find("SF").GetComponent<sound_effect>().Play_sound("exit_car");
 		StartCoroutine(wait_controls(2));
 	}
-	IEnumerator wait_controls(float num){
-		yield return new WaitForSeconds(num);
+	IEnumerator wait_controls(float secs){
+		yield return new WaitForSeconds(secs);
 		enter_car_btn.SetActive(true);
 		exit_car_bt.SetActive(true);
 	}

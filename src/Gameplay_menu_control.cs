@@ -28,17 +28,17 @@ public class Gameplay_menu_control : MonoBehaviour {
 		PlayerPrefs.SetInt("Screen",1);
 	}
 	
-	public void change_menu(string sc){
+	public void change_menu(string menu){
 		deactivate_all();//reset
 		IAS_Manager.Instance.ResetBackscreenBanners();
 		//change menu
-		if(sc == "none"){
+		if(menu == "none"){
 			GameObject.Find("SF").GetComponent<sound_effect>().Play_sound("btn");
 			PlayerPrefs.SetInt("Screen",1);
 			Time.timeScale = 1;
 			camera_ob.SetActive(true); // enable camera
 		}
-		if(sc == "respawn"){
+		if(menu == "respawn"){
 			Time.timeScale = 1;
 			PlayerPrefs.SetInt("respawn",PlayerPrefs.GetInt("respawn")+1);
 			if(PlayerPrefs.GetInt("respawn") >= 3){
@@ -48,45 +48,45 @@ public class Gameplay_menu_control : MonoBehaviour {
 			}
 			Application.LoadLevel("Loadlvls");
 		}
-		if(sc == "pause"){
+		if(menu == "pause"){
 			GameObject.Find("SF").GetComponent<sound_effect>().Play_sound("btn");
 			pause_s.SetActive(true);
 			PlayerPrefs.SetInt("Screen",2);
 			camera_ob.SetActive(false); // disable camera
 			Time.timeScale = 0;
 		}
-		if(sc == "home"){
+		if(menu == "home"){
 			GameObject.Find("SF").GetComponent<sound_effect>().Play_sound("btn");
 			garage_s.SetActive(true);
 			PlayerPrefs.SetInt("Screen",2);
 			camera_ob.SetActive(false); 
 			Time.timeScale = 0;
 		}
-		if(sc == "shop"){
+		if(menu == "shop"){
 			camera_ob.SetActive(true); // enable camera
 			Time.timeScale = 1;
 			Application.LoadLevel("Menu");
 		}
-		if(sc == "garage"){
+		if(menu == "garage"){
 			PlayerPrefs.SetInt("Screen",2);
 			GameObject.Find("SF").GetComponent<sound_effect>().Play_sound("btn");
 			garage_s.SetActive(true);
 			camera_ob.SetActive(false);
 			Time.timeScale = 0;
 		}
-		if(sc == "dead"){
+		if(menu == "dead"){
 			GameObject.Find("SF").GetComponent<sound_effect>().Play_sound("abort_mission");
 			dead_sc.SetActive(true);
 		}
-		if(sc == "inv"){
+		if(menu == "inv"){
 			GameObject.Find("SF").GetComponent<sound_effect>().Play_sound("btn");
 			inv_screen.SetActive(true);
 		}
-		if(sc == "pro"){
+		if(menu == "pro"){
 			GameObject.Find("SF").GetComponent<sound_effect>().Play_sound("btn");
 			pro_screen.SetActive(true);
 		}
-		current_scene = sc;
+		current_scene = menu;
 	}
 	public void inv_switch(){
 		if(!inv_open){

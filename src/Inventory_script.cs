@@ -30,9 +30,9 @@ public class Inventory_script : MonoBehaviour {
 		update_UI();
 	}
 
-	public void remove_item(int item){
+	public void remove_item(int slot){
 
-		list_of_items[item] = "empty";
+		list_of_items[slot] = "empty";
 		update_UI();
 	}
 	

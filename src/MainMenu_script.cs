@@ -7,7 +7,7 @@ public class MainMenu_script : MonoBehaviour {
 	public branding_script BS;
 	public DataSave DS;
 	public GameObject menu_off, play_menu, shop_menu, setting_menu;
-	private string current_scene;
+	private string current_screen;
 	public Text money_txt;
 
 	public GameObject cont_btn, cont_btn2;
@@ -21,27 +21,27 @@ public class MainMenu_script : MonoBehaviour {
 		GoogleAnalytics.Instance.LogScreen ("Main Menu");
 	}
 
-	public void change_screens(string SC){
+	public void change_screens(string screen){
 
 
 
 		disable_all();
-		current_scene = SC;
+		current_screen = screen;
 
-		if(SC == "none"){
+		if(screen == "none"){
 			menu_off.SetActive(true);
 			GameObject.Find("SF").GetComponent<sound_effect>().Play_sound("btn");
 		}
-		if(SC == "menu"){
+		if(screen == "menu"){
 			money_txt.text = "" + PlayerPrefs.GetInt("money");
 			play_menu.SetActive(true);
 			GameObject.Find("SF").GetComponent<sound_effect>().Play_sound("btn");
 		}
-		if(SC == "settings"){
+		if(screen == "settings"){
 			setting_menu.SetActive(true);
 			GameObject.Find("SF").GetComponent<sound_effect>().Play_sound("btn");
 		}
-		if(SC == "shop"){
+		if(screen == "shop"){
 			shop_menu.SetActive(true);
 			GameObject.Find("SF").GetComponent<sound_effect>().Play_sound("btn");
 		}
@@ -58,14 +58,14 @@ public class MainMenu_script : MonoBehaviour {
 
 	public void start_btn(){
 
-		if(current_scene != "menu"){
+		if(current_screen != "menu"){
 			change_screens("menu");
 		}else{
 			change_screens("none");
 		}
 	}
 	public void setting_btn(){
-		if(current_scene != "settings"){
+		if(current_screen != "settings"){
 			change_screens("settings");
 		}else{
 			change_screens("none");

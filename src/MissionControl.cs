@@ -10,8 +10,8 @@ public class MissionControl : MonoBehaviour {
 
 	public Mission_selector MS;
 
-	private string modde;
-	private int R,inde;
+	private string mission_mode;
+	private int mission_reward,mission_index;
 	public int thugs;
 	public float mission_tim;
 	// Use this for initialization
@@ -20,15 +20,15 @@ public class MissionControl : MonoBehaviour {
 		mission_image.SetActive(false);
 	}
 
-	public void show_mission(string mode,string description,int reward,int thugs_to_kill,float mission_time,int indexOf){
+	public void show_mission(string mode,string description,int reward,int thugs_to_kill,float mission_time,int index){
 
 		if(mode == "shooting"){Mission_type.sprite = mission_type1;}
 		if(mode == "driving"){Mission_type.sprite = mission_type2;}
 		if(mode == "bombing"){Mission_type.sprite = mission_type3;}
 		if(mode == "recover"){Mission_type.sprite = mission_type4;}
-		inde = indexOf;
-		modde = mode;
-		R = reward;
+		mission_index = index;
+		mission_mode = mode;
+		mission_reward = reward;
 		thugs = thugs_to_kill;
 		mission_tim = mission_time;
 		window_s.SetActive(true); des_s.SetActive(true); enter_s.SetActive(true); deny_s.SetActive(true);
@@ -44,9 +44,9 @@ public class MissionControl : MonoBehaviour {
 
 	public void accept_mission(){
 		GameObject.Find("SF").GetComponent<sound_effect>().Play_sound("add_money");
-		MS.mission_index = inde;
-		MS.mission_type = modde;
-		MS.mission_reward = R;
+		MS.mission_index = mission_index;
+		MS.mission_type = mission_mode;
+		MS.mission_reward = mission_reward;
 		MS.thugs_to_kill = thugs;
 		MS.seconds_to_end = mission_tim;
 		MS.accept_mission();

@@ -54,17 +54,17 @@ public class Mission_selector : MonoBehaviour {
 		GoogleAnalytics.Instance.LogEvent ("Mission : "+mission_t, " Number : " + (mission_index+1), string.Empty, 0);
 	}
 
-	public void select_mission(string T,int I){
+	public void select_mission(string type,int index){
 
-		if(T == "shooting"){ current_mission = shooting_missions[I]; mission_icon_s.sprite = shoot_icon;
+		if(type == "shooting"){ current_mission = shooting_missions[index]; mission_icon_s.sprite = shoot_icon;
 			current_mission.GetComponent<shooting_mission>().start_mission();
 		}
-		if(T == "driving"){ current_mission = driving_missions[I];mission_icon_s.sprite = drive_icon;
+		if(type == "driving"){ current_mission = driving_missions[index];mission_icon_s.sprite = drive_icon;
 			timed = true;
 		}
-		if(T == "bombing"){current_mission = bombing_missions[I]; mission_icon_s.sprite = bomb_icon;}
-		if(T == "recover"){current_mission = recovery_missions[I];mission_icon_s.sprite = recover_icon;}
-		mission_t = T;
+		if(type == "bombing"){current_mission = bombing_missions[index]; mission_icon_s.sprite = bomb_icon;}
+		if(type == "recover"){current_mission = recovery_missions[index];mission_icon_s.sprite = recover_icon;}
+		mission_t = type;
 		current_mission.SetActive(true);
 		assign_stuff();
 		AS.Play();
@@ -159,8 +159,8 @@ public class Mission_selector : MonoBehaviour {
 
 	public void restart_mission(){
 
-		string s = GameObject.Find("Game_Manager").GetComponent<Game_Manager>().state;
-		if(s == "driving"){
+		string state = GameObject.Find("Game_Manager").GetComponent<Game_Manager>().state;
+		if(state == "driving"){
 			Debug.Log("Switch to walking");
 			GameObject.Find("Game_Manager").GetComponent<Game_Manager>().switch_to_walking(true);
 		}
@@ -179,14 +179,14 @@ public class Mission_selector : MonoBehaviour {
 		seconds_to_end = MC.mission_tim;
 		inMission = true;
 
-		GameObject p = GameObject.Find("Player");
-		GameObject mm = shooting_markers[mission_index].gameObject;
-		if(mission_t == "shooting"){mm = shooting_markers[mission_index].gameObject;}
-		if(mission_t == "driving"){mm = driving_markers[mission_index].gameObject;}
-		if(mission_t == "bombing"){mm = bombing_markers[mission_index].gameObject;}
-		if(mission_t == "recover"){mm = recovery_markers[mission_index].gameObject;}
+		GameObject player = GameObject.Find("Player");
+		GameObject marker = shooting_markers[mission_index].gameObject;
+		if(mission_t == "shooting"){marker = shooting_markers[mission_index].gameObject;}
+		if(mission_t == "driving"){marker = driving_markers[mission_index].gameObject;}
+		if(mission_t == "bombing"){marker = bombing_markers[mission_index].gameObject;}
+		if(mission_t == "recover"){marker = recovery_markers[mission_index].gameObject;}
 
-		p.transform.position = mm.transform.position;
+		player.transform.position = marker.transform.position;
 		accept_mission();
 	}
 

@@ -9,9 +9,9 @@ public class Thug_script : MonoBehaviour {
 	public bool dead;
 	private float resetter = 0;
 	private float fire_rate = 1.0f;
-	private float FR;
+	private float fire_timer;
 	public float despawn_time = 3.0f;
-	private float dist2;
+	private float target_dist;
 	
 	public GameObject muzzle;
 	public AudioSource AS;
@@ -23,7 +23,7 @@ public class Thug_script : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		FR = fire_rate;
+		fire_timer = fire_rate;
 		GM = GameObject.Find("Game_Manager").GetComponent<Game_Manager>();
 	
 	}
@@ -74,16 +74,16 @@ public class Thug_script : MonoBehaviour {
 					ANI.SetBool ("shooting", true);
 					transform.LookAt (current_player.transform.position);
 					
-					FR -= Time.deltaTime;
+					fire_timer -= Time.deltaTime;
 					// The timer restarts even when the ray finds nothing or hits "city", so a
 					// blocked shot waits a full fire_rate.
-					if (FR <= 0) {
-						FR = fire_rate;
+					if (fire_timer <= 0) {
+						fire_timer = fire_rate;
 						RaycastHit hit;
 						Vector3 forward = raycaster.transform.TransformDirection (Vector3.forward);
 						Debug.DrawRay (raycaster.transform.position, forward * 50, Color.green);
 						if (Physics.Raycast (raycaster.transform.position, forward, out hit, 50) && hit.transform.tag != "city") {
-							dist2 = dist;
+							target_dist = dist;
 							shoot ();
 						}
 					}
@@ -119,11 +119,11 @@ public class Thug_script : MonoBehaviour {
 		// 21, and chance 19 hits 20 in 21.
 		int result = 0;
 		float dist_hit_chance = 10;
-		if (dist2 > 20) {
+		if (target_dist > 20) {
 			dist_hit_chance = 5;
 		}
 
-		if (dist2 < 10) {
+		if (target_dist < 10) {
 			dist_hit_chance = 19;
 		}
 

@@ -16,7 +16,7 @@ public class Weapons : MonoBehaviour {
 
 	public GameObject current_muzzle;
 
-	private bool unarmed_active = false;
+	private bool armed = false;
 	private bool melee_active = false;
 	private bool rifle_active = false;
 
@@ -66,33 +66,33 @@ public class Weapons : MonoBehaviour {
 	}
 	public void next_weapon(){
 		int pos = weapon_selected + 1;
-		int temp = 0;
+		int slot = 0;
 		// Keeps the first owned slot above the current one; with none, it falls back to 0,
 		// unarmed.
 		for (int i = pos; i < weapons_owned.Length; i++) {
-			if(temp == 0){
+			if(slot == 0){
 				if(weapons_owned[i] == 1){
-					temp = i;
+					slot = i;
 				}
 			}
 		}
-		weapon_selected = temp;
+		weapon_selected = slot;
 		assign_sprite(weapon_selected);
 		select_weapon ();
 	}
 	public void prev_weapon(){
 		int pos = weapon_selected - 1;
-		int temp = 0;
+		int slot = 0;
 
 		// Searches down to slot 1, falling back to 0.
 		for (int i = pos; i > 0; i--) {
-			if(temp == 0){
+			if(slot == 0){
 				if(weapons_owned[i] == 1){
-					temp = i;
+					slot = i;
 				}
 			}
 		}
-		weapon_selected = temp;
+		weapon_selected = slot;
 		assign_sprite(weapon_selected);
 		select_weapon ();
 	}
@@ -103,16 +103,16 @@ public class Weapons : MonoBehaviour {
 	}
 	/// <summary>
 	/// Toggles between all pose flags cleared and the pose for current_type; Update copies
-	/// unarmed_active to GC.read_to_shoot.
+	/// armed to GC.read_to_shoot.
 	/// </summary>
 	public void equip_switch(){
-		if (unarmed_active) {
+		if (armed) {
 			ANI.ANI.SetBool ("melee", false);
 			ANI.ANI.SetBool ("with_weapon", false);
 			ANI.ANI.SetBool ("pistol", false);
 			ANI.ANI.SetBool ("rifle", false);
 
-			unarmed_active = false;
+			armed = false;
 		} else {
 			if(current_type == "melee"){
 				ANI.ANI.SetBool ("melee", true);
@@ -138,7 +138,7 @@ public class Weapons : MonoBehaviour {
 				ANI.ANI.SetBool ("pistol", true);
 				ANI.ANI.SetBool ("rifle", false);
 			}
-			unarmed_active = true;
+			armed = true;
 		}
 	}
 	public void Arm_n_shoot(){
@@ -166,7 +166,7 @@ public class Weapons : MonoBehaviour {
 			ANI.ANI.SetBool ("pistol", true);
 			ANI.ANI.SetBool ("rifle", false);
 		}
-			unarmed_active = true;
+			armed = true;
 	}
 	public void lower_weapon(){
 
@@ -174,7 +174,7 @@ public class Weapons : MonoBehaviour {
 		ANI.ANI.SetBool ("with_weapon", false);
 		ANI.ANI.SetBool ("pistol", false);
 		ANI.ANI.SetBool ("rifle", false);
-		unarmed_active = false;
+		armed = false;
 	}
 	public void choose_weapon(int num){
 
@@ -212,7 +212,7 @@ public class Weapons : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		GC.read_to_shoot = unarmed_active;
+		GC.read_to_shoot = armed;
 		// Ownership is rebuilt from DS every frame; slots 0 and 8 always count as owned.
 		weapons_owned [0] = 1;
 		weapons_owned [1] = DS.we1;

@@ -16,7 +16,7 @@ public class becon_event_handler : MonoBehaviour {
     public Text pla_t;
     public Gameplay_menu_control GMC;
     private Becon_setup respond_to;
-    private string sc;
+    private string current_place;
     
 
     void Start()
@@ -35,7 +35,7 @@ public class becon_event_handler : MonoBehaviour {
         desc_t.text = description;
         pla_t.text = place;
         respond_to = cur_becon;
-        sc = place;
+        current_place = place;
         window_bg.SetActive(true);
         description_txt.SetActive(true);
         place_txt.SetActive(true);
@@ -60,17 +60,17 @@ public class becon_event_handler : MonoBehaviour {
         GameObject.Find("SF").GetComponent<sound_effect>().Play_sound("add_money");
 
         
-        if(sc == "Headquarters")
+        if(current_place == "Headquarters")
         {
            
             GMC.change_menu("home");
         }
-        if (sc == "Shop")
+        if (current_place == "Shop")
         {
           
             GMC.change_menu("garage");
         }
-        if (sc == "Garage")
+        if (current_place == "Garage")
         {
          
             GMC.change_menu("garage");
@@ -78,7 +78,7 @@ public class becon_event_handler : MonoBehaviour {
 
        
 
-        if (sc == "Hospital")
+        if (current_place == "Hospital")
         {
             if (inv_s.list_of_items.Count < inv_s.list_capacity || inv_s.list_of_items.Contains("empty"))
             {
@@ -105,7 +105,7 @@ public class becon_event_handler : MonoBehaviour {
             }
         }
 
-        if (sc == "Investment")
+        if (current_place == "Investment")
         {
             if (respond_to.active_investment)
             {

@@ -173,9 +173,9 @@ public class garage_script : MonoBehaviour {
         }
     }
 
-    public void direct_spawn(int N)
+    public void direct_spawn(int num)
     {
-        CC.spawn_car(N);
+        CC.spawn_car(num);
         GMC.change_menu("none");
         GameObject.Find("SF").GetComponent<sound_effect>().Play_sound("confirm_kill");
     }

@@ -164,29 +164,29 @@ public class gun_control : MonoBehaviour {
 
        
 
-        foreach (GameObject objects in hit_targets)
+        foreach (GameObject ped in hit_targets)
         {
-            if(objects.GetComponent<ped_control>())
+            if(ped.GetComponent<ped_control>())
             {
                
-                float dist = Vector3.Distance(objects.transform.position, this.transform.position);
+                float dist = Vector3.Distance(ped.transform.position, this.transform.position);
                 if (dist < 4)
                 {
-                    objects.GetComponent<Health_script>().take_damage(current_DMG);
+                    ped.GetComponent<Health_script>().take_damage(current_DMG);
                     hit_someone = true;
                 }
             }
             
         }
 
-        foreach (GameObject objects2 in hit_targets2)
+        foreach (GameObject thug in hit_targets2)
         {
-            if (objects2.GetComponent<Health_script>())
+            if (thug.GetComponent<Health_script>())
             {
-                float dist = Vector3.Distance(objects2.transform.position, this.transform.position);
+                float dist = Vector3.Distance(thug.transform.position, this.transform.position);
                 if (dist < 4)
                 {
-                    objects2.GetComponent<Health_script>().take_damage(current_DMG);
+                    thug.GetComponent<Health_script>().take_damage(current_DMG);
                     hit_someone = true;
                 }
 

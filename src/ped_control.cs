@@ -11,7 +11,7 @@ public class ped_control : MonoBehaviour {
 
     public bool police;
 
-    int r;
+    int selected_index;
 
     Animator ped_ani;
     public Animator ANI;
@@ -29,7 +29,7 @@ public class ped_control : MonoBehaviour {
     public MuzzleFlash Muzzle;
 
     float fire_rate = 1f,
-        FR;
+        fire_timer;
 
     public Transform raycaster;
 
@@ -45,23 +45,23 @@ public class ped_control : MonoBehaviour {
     void Start () {
         GM = GameObject.Find("Game_Manager").GetComponent<Game_Manager>();
         GetComponent<CapsuleCollider>().isTrigger = false;
-        int y = Random.Range(0, peds.Length);
+        int index = Random.Range(0, peds.Length);
 
         //some random AI are police
 
-        if (y >= 5) {
+        if (index >= 5) {
             police = true;
         }
         
-        peds[y].SetActive(true);
-        ped_selected = peds[y];
+        peds[index].SetActive(true);
+        ped_selected = peds[index];
 
         ped_ani = ped_selected.GetComponent<Animator>();
-        r = y;
+        selected_index = index;
         ped_ani.SetFloat("Forward", 0.35f);
         GetComponent<PedestrianController>().speed = 1f;
         ped_ani.SetBool("Shooting", false);
-        FR = fire_rate;
+        fire_timer = fire_rate;
     }
 
     public void init_AI(GameObject target, MuzzleFlash Muz) {
@@ -124,10 +124,10 @@ public class ped_control : MonoBehaviour {
         Player = GameObject.Find("Game_Manager").GetComponent<Game_Manager>().Player.transform;
         
         // A scare farther than 20 units from the player is ignored.
-        float t = Vector3.Distance(Player.transform.position, transform.position);
+        float dist = Vector3.Distance(Player.transform.position, transform.position);
 
         //20 meters radius
-        if (t > 20) {
+        if (dist > 20) {
             return;
         }
 
@@ -136,16 +136,16 @@ public class ped_control : MonoBehaviour {
         if (!attacking && !escaping) {
 
             
-            // The int overload excludes the maximum, so o is 1 or 2 with equal odds.
-            int o = Random.Range(1, 3);
+            // The int overload excludes the maximum, so choice is 1 or 2 with equal odds.
+            int choice = Random.Range(1, 3);
             
             if (police) {
-                o = 2;
+                choice = 2;
             }
 
             //1 out of 2 to flee
 
-            if (o == 1) {
+            if (choice == 1) {
                 ped_ani.SetFloat("Forward", 1);
                 GetComponent<PedestrianController>().speed = 7;
                 escaping = true;
@@ -171,18 +171,18 @@ public class ped_control : MonoBehaviour {
     public void reset_ped() {
 
         ped_selected.SetActive(false);
-        int y = Random.Range(0, peds.Length);
-        police = y >= 5;
+        int index = Random.Range(0, peds.Length);
+        police = index >= 5;
         if (!police) {
             Gun.SetActive(false);
         }
 
-        peds[y].SetActive(true);
+        peds[index].SetActive(true);
         
-        ped_selected = peds[y];
+        ped_selected = peds[index];
         ped_ani = ped_selected.GetComponent<Animator>();
 
-        r = y;
+        selected_index = index;
         ped_ani.SetFloat("Forward", 0.35f);
         GetComponent<PedestrianController>().speed = 3;
         ped_ani.SetBool("Shooting", false);
@@ -211,12 +211,12 @@ public class ped_control : MonoBehaviour {
 
             // The countdown starts from fire_rate, so the first shot comes one second after
             // attacking begins.
-            FR -= Time.deltaTime;
+            fire_timer -= Time.deltaTime;
 
             //rate of fire
 
-            if (FR <= 0) {
-                FR = fire_rate;
+            if (fire_timer <= 0) {
+                fire_timer = fire_rate;
 
                 RaycastHit hit;
                 Vector3 forward = raycaster.TransformDirection(Vector3.forward);
@@ -239,11 +239,11 @@ public class ped_control : MonoBehaviour {
     public void shoot() {
         Muzzle.Shoot();
 
-        float to_kill = 10;
+        float hit_chance = 10;
         //miss or hit//
-        int numer = Random.Range(0, 21);
-        // numer runs from 0 to 20, and 0 to 10 hit, so 11 of 21 shots hit, about 52%.
-        if (numer <= to_kill) {
+        int roll = Random.Range(0, 21);
+        // roll runs from 0 to 20, and 0 to 10 hit, so 11 of 21 shots hit, about 52%.
+        if (roll <= hit_chance) {
             GM.hit_player();
         }
         else {

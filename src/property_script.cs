@@ -18,7 +18,7 @@ public class property_script : MonoBehaviour {
     public Sprite full;
     public GameObject collect_btn;
 
-    float ttw;
+    float time_left;
 
 	void Start () {
         DS = GameObject.Find("DataSave").GetComponent<DataSave>();
@@ -49,18 +49,18 @@ public class property_script : MonoBehaviour {
     //activate a timer, come back when you want to collect your money
     public void activate() {
         started = true;
-        ttw = time_to_wait;
+        time_left = time_to_wait;
         button_img.sprite = full;
     }
 
 	void Update () {
         if (started && !ready_to_collect) {
-            ttw -= Time.deltaTime;
+            time_left -= Time.deltaTime;
             // F0 rounds to whole seconds, so 12.6 shows as "13".
-            timer_text.text = "" + ttw.ToString("F0");
+            timer_text.text = "" + time_left.ToString("F0");
             timer_go.SetActive(true);
             collect_btn.SetActive(false);
-            if (ttw <= 0) {
+            if (time_left <= 0) {
                 ready_to_collect = true;
                 timer_text.text = "";
             }
@@ -85,9 +85,9 @@ public class property_script : MonoBehaviour {
         //sound and disable
         GameObject.Find("SF").GetComponent<sound_effect>().Play_sound("add_money");
 
-        // started stays true, so clearing the flag and refilling ttw begins the next countdown at
+        // started stays true, so clearing the flag and refilling time_left begins the next countdown at
         // once.
         ready_to_collect = false;
-        ttw = time_to_wait;
+        time_left = time_to_wait;
     }
 }

@@ -7,10 +7,10 @@ public class tip_script : MonoBehaviour {
     public string[] list_of_tips;
 	void Start () {
         //random number
-        int y = Random.Range(0, list_of_tips.Length);
+        int index = Random.Range(0, list_of_tips.Length);
 
         // list_of_tips must not be empty, or the index is out of range.
-        tipTXT.text = "" + list_of_tips[y];
+        tipTXT.text = "" + list_of_tips[index];
 	}
 
 	void Update () {

@@ -11,7 +11,7 @@ public class siren_control : MonoBehaviour {
 
     public AudioSource AS;
 
-    float timerr;
+    float timer;
     bool blue;
     public CarUserControl CUC;
 	void Start () {
@@ -19,7 +19,7 @@ public class siren_control : MonoBehaviour {
         light1.SetActive(false);
         light2.SetActive(false);
         // The timer starts full, so the first colour change comes after speed seconds.
-        timerr = speed;
+        timer = speed;
     }
 
     public void switch_lights() {
@@ -30,7 +30,7 @@ public class siren_control : MonoBehaviour {
             light1.SetActive(false);
             light2.SetActive(false);
             AS.Stop();
-            timerr = speed;
+            timer = speed;
         }
         else {
             // Both lights stay off until the timer first runs out.
@@ -42,27 +42,27 @@ public class siren_control : MonoBehaviour {
     void Update() {
 
         if (activated) {
-            timerr -= Time.deltaTime;
+            timer -= Time.deltaTime;
             //lights timer
             
             if (blue) {
                 // Each colour lasts speed seconds before switching.
-                if (timerr <= 0) {
+                if (timer <= 0) {
                     //red
                     blue = false;
-                    timerr = speed;
+                    timer = speed;
                     light1.SetActive(true);
                     light2.SetActive(false);
                 }
             }
             else {
-                if (timerr <= 0) {
+                if (timer <= 0) {
                     //blue
                     light1.SetActive(false);
                     light2.SetActive(true);
                     
                     blue = true;
-                    timerr = speed;
+                    timer = speed;
                 }
             }
         }
@@ -75,7 +75,7 @@ public class siren_control : MonoBehaviour {
             light1.SetActive(false);
             light2.SetActive(false);
             AS.Stop();
-            timerr = speed;
+            timer = speed;
         }
     }
 }
