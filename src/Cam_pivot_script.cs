@@ -1,7 +1,5 @@
 using UnityEngine;
-using System;
 using System.Collections.Generic;
-using Object = UnityEngine.Object;
 
 public class Cam_pivot_script : MonoBehaviour {
 	//editor

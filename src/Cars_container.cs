@@ -1,7 +1,5 @@
 using UnityEngine;
-using System;
 using System.Collections.Generic;
-using Object = UnityEngine.Object;
 
 public class Cars_container : MonoBehaviour {
 	//editor
@@ -26,7 +24,7 @@ public class Cars_container : MonoBehaviour {
 		}
 		disable_all();
 		cars[index].SetActive(true);
-		cars[index].transform.position = current_spawner.transform.position;
+		cars[index].transform.position = current_spawner.position;
 	}
 	public void disable_all(){
 		for(int i = 0; i < cars.Count;i++){

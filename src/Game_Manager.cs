@@ -113,8 +113,8 @@ public class Game_Manager : MonoBehaviour {
 		Player.transform.position = closest_car.GetComponent<UnityStandardAssets.Vehicles.Car.Car_switcher>().entery_point.transform.position;
 		Player.transform.rotation = closest_car.GetComponent<UnityStandardAssets.Vehicles.Car.Car_switcher>().entery_point.transform.rotation;
 		
-		Player.gameObject.GetComponent<Player_Movement>().ANI.ANI.SetTrigger("GetInCar");
-		Player.gameObject.GetComponent<Player_Movement>().freeze = true;
+		Player.GetComponent<Player_Movement>().ANI.ANI.SetTrigger("GetInCar");
+		Player.GetComponent<Player_Movement>().freeze = true;
 		
 		current_door = closest_car.GetComponent<UnityStandardAssets.Vehicles.Car.Car_switcher>().Door;
 		
@@ -141,7 +141,7 @@ public class Game_Manager : MonoBehaviour {
 			state = "walking";
 			dist = 0;
 			closest_car.GetComponent<UnityStandardAssets.Vehicles.Car.Car_switcher>().shut_down_car();
-			Player.gameObject.GetComponent<Player_Movement>().freeze = false;
+			Player.GetComponent<Player_Movement>().freeze = false;
 			for(int i=0; i < closest_car.GetComponent<UnityStandardAssets.Vehicles.Car.Car_switcher>().exit_tr.Length; i++){
 				if(!closest_car.GetComponent<UnityStandardAssets.Vehicles.Car.Car_switcher>().exit_tr[i].GetComponent<collider_check>().blocked){
 					Player.transform.position = closest_car.GetComponent<UnityStandardAssets.Vehicles.Car.Car_switcher>().exit_tr[i].position;

@@ -23,7 +23,7 @@ public class Headquarters_menu : MonoBehaviour {
 				CC.spawn_car(num);
 				GMC.change_menu("none");
 				GameObject.Find("SF").GetComponent<sound_effect>().Play_sound("confirm_kill");
-				;}
+			}
 		}
 		if(num == 2){
 			if(DS.car2 == 1){

@@ -117,7 +117,6 @@ public class Thug_script : MonoBehaviour {
 		AS.PlayOneShot (shot_s);
 		// Random.Range(0, 21) gives 0 to 20, so chance 10 hits 11 times in 21, chance 5 hits 6 in
 		// 21, and chance 19 hits 20 in 21.
-		int result = 0;
 		float dist_hit_chance = 10;
 		if (target_dist > 20) {
 			dist_hit_chance = 5;
@@ -127,7 +126,7 @@ public class Thug_script : MonoBehaviour {
 			dist_hit_chance = 19;
 		}
 
-		result = Random.Range (0, 21);
+		int result = Random.Range (0, 21);
 		if (result <= dist_hit_chance) {
 			GM.hit_player();
 		} else {

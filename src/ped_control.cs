@@ -124,7 +124,7 @@ public class ped_control : MonoBehaviour {
         Player = GameObject.Find("Game_Manager").GetComponent<Game_Manager>().Player.transform;
         
         // A scare farther than 20 units from the player is ignored.
-        float dist = Vector3.Distance(Player.transform.position, transform.position);
+        float dist = Vector3.Distance(Player.position, transform.position);
 
         //20 meters radius
         if (dist > 20) {
@@ -220,11 +220,11 @@ public class ped_control : MonoBehaviour {
 
                 RaycastHit hit;
                 Vector3 forward = raycaster.TransformDirection(Vector3.forward);
-                Debug.DrawRay(raycaster.transform.position, forward * 50, Color.green);
+                Debug.DrawRay(raycaster.position, forward * 50, Color.green);
 
                 //shoot straight, if hit the city, will not fire
 
-                if (Physics.Raycast(raycaster.transform.position, forward, out hit, 50)) {
+                if (Physics.Raycast(raycaster.position, forward, out hit, 50)) {
                     // A shot needs a hit within 50 units that is not tagged city, and a ray that
                     // hits nothing fires nothing.
                     if (hit.transform.tag != "city") {
