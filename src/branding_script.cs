@@ -33,8 +33,8 @@ public class branding_script : MonoBehaviour {
     {
         Inter = new InterstitialAd(Admob_inter_Code);
 
-        AdRequest request1 = new AdRequest.Builder().Build();
-        Inter.LoadAd(request1);
+        AdRequest request = new AdRequest.Builder().Build();
+        Inter.LoadAd(request);
     }
 
     public void call_more_games()
